@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Data.SqlTypes;
 using ClassLibraryCommon;
 using ClassLibraryData;
+using ClassLibraryBaseInfo.MerchandiseInfo;
 
 
 namespace ClassLibraryMerchandiseInfo

@@ -123,7 +123,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
                     ClassStaticData.ShowMessage(this, "请输入在线查询登录密码。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return b;
                 }
-                else if (!ClassData.CheckStringLength(onLinePwd, 100, "密码", out message))
+                else if (!ClassData.CheckStringLength(onLinePwd, 100, "密码", ref message))
                 {
                     ClassStaticData.ShowMessage(this, message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return b;

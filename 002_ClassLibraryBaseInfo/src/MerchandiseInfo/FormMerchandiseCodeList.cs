@@ -112,6 +112,15 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 003 的商品录入窗体以 ClassStaticData.MerchandiseInfo 调用此构造。窗体本来就从这个对象装载商品树，
+        /// 所以参数不另外保存。
+        /// </summary>
+        public FormMerchandiseCodeList(ClassMerchandiseInfo merchandiseInfo)
+            : this()
+        {
+        }
+
         private void FormMerchandiseCodeList_Load(object sender, System.EventArgs e)
         {
             this.KeyPreview = true;

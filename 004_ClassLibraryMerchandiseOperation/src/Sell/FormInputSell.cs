@@ -190,7 +190,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
             string strErrorInfo = "";
             // On failure strErrorInfo already holds the loader's message, and the code text is
             // added after it.
-            if (ClassStaticData.MerchandiseInfo.MerchandiseListLoadIncremental(ClassStaticData.LocalCacheConnectionString, "是", out strErrorInfo) == false)
+            if (ClassStaticData.MerchandiseInfo.MerchandiseListLoadIncremental(ClassStaticData.LocalCacheConnectionString, "是", ref strErrorInfo) == false)
             {
                 strErrorInfo += "错误代码：201206301630。装载商品基本信息列表失败。\n";
                 ClassStaticData.ShowMessage(this, strErrorInfo, "装载商品列表失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
