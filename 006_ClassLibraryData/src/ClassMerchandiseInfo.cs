@@ -128,9 +128,19 @@ namespace ClassLibraryData
             throw new NotImplementedException("issue 3");
         }
 
+        /// <summary>
+        /// 商品的最高售价和最低售价（商品信息表）；没有此商品时都为 0。
+        /// </summary>
         public void GetPrice(string MerchandiseID, out decimal HighestPrice, out decimal LowestPrice)
         {
-            throw new NotImplementedException("issue 7");
+            HighestPrice = 0;
+            LowestPrice = 0;
+            DataSet ds = ClassDataBase.Query(ClassStaticData.LocalConnectionString, "select 最高售价, 最低售价 from 商品信息 where 商品内码 = @p0", MerchandiseID);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                HighestPrice = Convert.ToDecimal(ds.Tables[0].Rows[0]["最高售价"]);
+                LowestPrice = Convert.ToDecimal(ds.Tables[0].Rows[0]["最低售价"]);
+            }
         }
         #endregion
 

@@ -24,7 +24,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
         private string RunningMode = "";//新增，修改
 
         /// <summary>
-        /// 新增销售单或退货单。表头、商品列表和各按钮由 issue 7 完成。
+        /// 新增销售单或退货单。
         /// </summary>
         /// <param name="SW">销售单列表窗口</param>
         /// <param name="currentOperatingCategory">"销售" 或 "退货"</param>
@@ -75,17 +75,42 @@ namespace ClassLibraryMerchandiseOperation.Sell
         /// </summary>
         private void InitializeComponent()
         {
+            this.labelSellID = new System.Windows.Forms.Label();
             this.textBoxSellID = new System.Windows.Forms.TextBox();
             this.checkBoxReturn = new System.Windows.Forms.CheckBox();
+            this.labelSellDate = new System.Windows.Forms.Label();
+            this.dateTimePickerSellDate = new System.Windows.Forms.DateTimePicker();
+            this.labelCustomer = new System.Windows.Forms.Label();
+            this.textBoxCustomer = new System.Windows.Forms.TextBox();
+            this.labelStaff = new System.Windows.Forms.Label();
+            this.textBoxStaff = new System.Windows.Forms.TextBox();
+            this.labelAccount = new System.Windows.Forms.Label();
+            this.textBoxAccount = new System.Windows.Forms.TextBox();
+            this.labelMoney = new System.Windows.Forms.Label();
             this.textBoxMoney = new System.Windows.Forms.TextBox();
+            this.labelGatherMoney = new System.Windows.Forms.Label();
             this.textBoxGatherMoney = new System.Windows.Forms.TextBox();
+            this.labelMemo = new System.Windows.Forms.Label();
+            this.textBoxMemo = new System.Windows.Forms.TextBox();
+            this.dataGridViewDetail = new System.Windows.Forms.DataGridView();
+            this.buttonDiscount = new System.Windows.Forms.Button();
+            this.buttonSave = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
             this.pictureBoxHelp = new System.Windows.Forms.PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewDetail)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxHelp)).BeginInit();
             this.SuspendLayout();
             // 
+            // labelSellID
+            // 
+            this.labelSellID.AutoSize = true;
+            this.labelSellID.Location = new System.Drawing.Point(12, 15);
+            this.labelSellID.Name = "labelSellID";
+            this.labelSellID.Text = "销售单编号";
+            // 
             // textBoxSellID
             // 
-            this.textBoxSellID.Location = new System.Drawing.Point(12, 12);
+            this.textBoxSellID.Location = new System.Drawing.Point(85, 12);
             this.textBoxSellID.MaxLength = 20;
             this.textBoxSellID.Name = "textBoxSellID";
             this.textBoxSellID.Size = new System.Drawing.Size(180, 21);
@@ -96,7 +121,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
             // checkBoxReturn
             // 
             this.checkBoxReturn.AutoSize = true;
-            this.checkBoxReturn.Location = new System.Drawing.Point(210, 14);
+            this.checkBoxReturn.Location = new System.Drawing.Point(280, 14);
             this.checkBoxReturn.Name = "checkBoxReturn";
             this.checkBoxReturn.Size = new System.Drawing.Size(66, 16);
             this.checkBoxReturn.TabIndex = 1;
@@ -104,34 +129,164 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.checkBoxReturn.UseVisualStyleBackColor = true;
             this.checkBoxReturn.Visible = false;
             // 
+            // labelSellDate
+            // 
+            this.labelSellDate.AutoSize = true;
+            this.labelSellDate.Location = new System.Drawing.Point(370, 15);
+            this.labelSellDate.Name = "labelSellDate";
+            this.labelSellDate.Text = "销售日期";
+            // 
+            // dateTimePickerSellDate
+            // 
+            this.dateTimePickerSellDate.CustomFormat = "yyyy-MM-dd HH:mm";
+            this.dateTimePickerSellDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dateTimePickerSellDate.Location = new System.Drawing.Point(440, 12);
+            this.dateTimePickerSellDate.Name = "dateTimePickerSellDate";
+            this.dateTimePickerSellDate.Size = new System.Drawing.Size(160, 21);
+            this.dateTimePickerSellDate.TabIndex = 2;
+            // 
+            // labelCustomer
+            // 
+            this.labelCustomer.AutoSize = true;
+            this.labelCustomer.Location = new System.Drawing.Point(12, 48);
+            this.labelCustomer.Name = "labelCustomer";
+            this.labelCustomer.Text = "客户";
+            // 
+            // textBoxCustomer
+            // 
+            this.textBoxCustomer.Location = new System.Drawing.Point(85, 45);
+            this.textBoxCustomer.MaxLength = 100;
+            this.textBoxCustomer.Name = "textBoxCustomer";
+            this.textBoxCustomer.Size = new System.Drawing.Size(180, 21);
+            this.textBoxCustomer.TabIndex = 3;
+            // 
+            // labelStaff
+            // 
+            this.labelStaff.AutoSize = true;
+            this.labelStaff.Location = new System.Drawing.Point(280, 48);
+            this.labelStaff.Name = "labelStaff";
+            this.labelStaff.Text = "经手人";
+            // 
+            // textBoxStaff
+            // 
+            this.textBoxStaff.Location = new System.Drawing.Point(330, 45);
+            this.textBoxStaff.MaxLength = 20;
+            this.textBoxStaff.Name = "textBoxStaff";
+            this.textBoxStaff.Size = new System.Drawing.Size(120, 21);
+            this.textBoxStaff.TabIndex = 4;
+            // 
+            // labelAccount
+            // 
+            this.labelAccount.AutoSize = true;
+            this.labelAccount.Location = new System.Drawing.Point(470, 48);
+            this.labelAccount.Name = "labelAccount";
+            this.labelAccount.Text = "收款账户";
+            // 
+            // textBoxAccount
+            // 
+            this.textBoxAccount.Location = new System.Drawing.Point(530, 45);
+            this.textBoxAccount.MaxLength = 50;
+            this.textBoxAccount.Name = "textBoxAccount";
+            this.textBoxAccount.Size = new System.Drawing.Size(150, 21);
+            this.textBoxAccount.TabIndex = 5;
+            // 
+            // labelMoney
+            // 
+            this.labelMoney.AutoSize = true;
+            this.labelMoney.Location = new System.Drawing.Point(12, 81);
+            this.labelMoney.Name = "labelMoney";
+            this.labelMoney.Text = "总金额";
+            // 
             // textBoxMoney
             // 
-            this.textBoxMoney.Location = new System.Drawing.Point(12, 45);
+            this.textBoxMoney.Location = new System.Drawing.Point(85, 78);
             this.textBoxMoney.Name = "textBoxMoney";
             this.textBoxMoney.ReadOnly = true;
             this.textBoxMoney.Size = new System.Drawing.Size(120, 21);
-            this.textBoxMoney.TabIndex = 2;
+            this.textBoxMoney.TabIndex = 6;
             this.textBoxMoney.TabStop = false;
             this.textBoxMoney.Text = "0.00";
             this.textBoxMoney.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
+            // labelGatherMoney
+            // 
+            this.labelGatherMoney.AutoSize = true;
+            this.labelGatherMoney.Location = new System.Drawing.Point(220, 81);
+            this.labelGatherMoney.Name = "labelGatherMoney";
+            this.labelGatherMoney.Text = "收款金额";
+            // 
             // textBoxGatherMoney
             // 
-            this.textBoxGatherMoney.Location = new System.Drawing.Point(150, 45);
+            this.textBoxGatherMoney.Location = new System.Drawing.Point(280, 78);
             this.textBoxGatherMoney.MaxLength = 21;
             this.textBoxGatherMoney.Name = "textBoxGatherMoney";
             this.textBoxGatherMoney.Size = new System.Drawing.Size(120, 21);
-            this.textBoxGatherMoney.TabIndex = 3;
+            this.textBoxGatherMoney.TabIndex = 7;
             this.textBoxGatherMoney.Text = "0.00";
             this.textBoxGatherMoney.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // labelMemo
+            // 
+            this.labelMemo.AutoSize = true;
+            this.labelMemo.Location = new System.Drawing.Point(420, 81);
+            this.labelMemo.Name = "labelMemo";
+            this.labelMemo.Text = "备注";
+            // 
+            // textBoxMemo
+            // 
+            this.textBoxMemo.Location = new System.Drawing.Point(460, 78);
+            this.textBoxMemo.MaxLength = 200;
+            this.textBoxMemo.Name = "textBoxMemo";
+            this.textBoxMemo.Size = new System.Drawing.Size(288, 21);
+            this.textBoxMemo.TabIndex = 8;
+            // 
+            // dataGridViewDetail
+            // 
+            this.dataGridViewDetail.AllowUserToAddRows = false;
+            this.dataGridViewDetail.AllowUserToDeleteRows = false;
+            this.dataGridViewDetail.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dataGridViewDetail.Location = new System.Drawing.Point(12, 112);
+            this.dataGridViewDetail.MultiSelect = false;
+            this.dataGridViewDetail.Name = "dataGridViewDetail";
+            this.dataGridViewDetail.ReadOnly = true;
+            this.dataGridViewDetail.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridViewDetail.Size = new System.Drawing.Size(736, 300);
+            this.dataGridViewDetail.TabIndex = 9;
+            // 
+            // buttonDiscount
+            // 
+            this.buttonDiscount.Location = new System.Drawing.Point(12, 425);
+            this.buttonDiscount.Name = "buttonDiscount";
+            this.buttonDiscount.Size = new System.Drawing.Size(110, 27);
+            this.buttonDiscount.TabIndex = 10;
+            this.buttonDiscount.Text = "整单打折(&T)";
+            this.buttonDiscount.Click += new System.EventHandler(this.buttonDiscount_Click);
+            // 
+            // buttonSave
+            // 
+            this.buttonSave.Location = new System.Drawing.Point(518, 425);
+            this.buttonSave.Name = "buttonSave";
+            this.buttonSave.Size = new System.Drawing.Size(110, 27);
+            this.buttonSave.TabIndex = 11;
+            this.buttonSave.Text = "保存(&S)";
+            this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonCancel.Location = new System.Drawing.Point(638, 425);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(110, 27);
+            this.buttonCancel.TabIndex = 12;
+            this.buttonCancel.Text = "取消(&C)";
             // 
             // pictureBoxHelp
             // 
             this.pictureBoxHelp.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBoxHelp.Location = new System.Drawing.Point(290, 12);
+            this.pictureBoxHelp.Location = new System.Drawing.Point(724, 10);
             this.pictureBoxHelp.Name = "pictureBoxHelp";
             this.pictureBoxHelp.Size = new System.Drawing.Size(24, 24);
-            this.pictureBoxHelp.TabIndex = 4;
+            this.pictureBoxHelp.TabIndex = 13;
             this.pictureBoxHelp.TabStop = false;
             this.pictureBoxHelp.Click += new System.EventHandler(this.pictureBoxHelp_Click);
             // 
@@ -139,11 +294,29 @@ namespace ClassLibraryMerchandiseOperation.Sell
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(330, 80);
+            this.CancelButton = this.buttonCancel;
+            this.ClientSize = new System.Drawing.Size(760, 464);
+            this.Controls.Add(this.labelSellID);
             this.Controls.Add(this.textBoxSellID);
             this.Controls.Add(this.checkBoxReturn);
+            this.Controls.Add(this.labelSellDate);
+            this.Controls.Add(this.dateTimePickerSellDate);
+            this.Controls.Add(this.labelCustomer);
+            this.Controls.Add(this.textBoxCustomer);
+            this.Controls.Add(this.labelStaff);
+            this.Controls.Add(this.textBoxStaff);
+            this.Controls.Add(this.labelAccount);
+            this.Controls.Add(this.textBoxAccount);
+            this.Controls.Add(this.labelMoney);
             this.Controls.Add(this.textBoxMoney);
+            this.Controls.Add(this.labelGatherMoney);
             this.Controls.Add(this.textBoxGatherMoney);
+            this.Controls.Add(this.labelMemo);
+            this.Controls.Add(this.textBoxMemo);
+            this.Controls.Add(this.dataGridViewDetail);
+            this.Controls.Add(this.buttonDiscount);
+            this.Controls.Add(this.buttonSave);
+            this.Controls.Add(this.buttonCancel);
             this.Controls.Add(this.pictureBoxHelp);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -152,6 +325,8 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "销售单";
+            this.Load += new System.EventHandler(this.FormInputSell_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewDetail)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxHelp)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -160,10 +335,27 @@ namespace ClassLibraryMerchandiseOperation.Sell
 
         #endregion
 
+        private System.Windows.Forms.Label labelSellID;
         private System.Windows.Forms.TextBox textBoxSellID;
         private System.Windows.Forms.CheckBox checkBoxReturn;
+        private System.Windows.Forms.Label labelSellDate;
+        private System.Windows.Forms.DateTimePicker dateTimePickerSellDate;
+        private System.Windows.Forms.Label labelCustomer;
+        private System.Windows.Forms.TextBox textBoxCustomer;
+        private System.Windows.Forms.Label labelStaff;
+        private System.Windows.Forms.TextBox textBoxStaff;
+        private System.Windows.Forms.Label labelAccount;
+        private System.Windows.Forms.TextBox textBoxAccount;
+        private System.Windows.Forms.Label labelMoney;
         private System.Windows.Forms.TextBox textBoxMoney;
+        private System.Windows.Forms.Label labelGatherMoney;
         private System.Windows.Forms.TextBox textBoxGatherMoney;
+        private System.Windows.Forms.Label labelMemo;
+        private System.Windows.Forms.TextBox textBoxMemo;
+        private System.Windows.Forms.DataGridView dataGridViewDetail;
+        private System.Windows.Forms.Button buttonDiscount;
+        private System.Windows.Forms.Button buttonSave;
+        private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.PictureBox pictureBoxHelp;
     }
 }
