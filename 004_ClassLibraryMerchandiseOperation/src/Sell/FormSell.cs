@@ -81,6 +81,8 @@ namespace ClassLibraryMerchandiseOperation.Sell
                 return;
             }
             dataGridViewSell.DataSource = ClassStaticData.Sell.SellListDS.Tables[0];
+            dataGridViewSell.Columns["销售日期"].DefaultCellStyle.Format = "yyyy-MM-dd HH:mm";
+            dataGridViewSell.AutoResizeColumns();
             int row = ClassStaticData.Sell.GetRowNumber(SellID);
             if (row >= 0)
             {
