@@ -95,6 +95,7 @@ namespace ClassLibraryBaseInfo.StaffInfo
             SetInput(this.textBoxName, "textBoxName", 38, 1);
             AddLabel("密码：", 68);
             SetInput(this.textBoxPassword, "textBoxPassword", 65, 2);
+            this.textBoxName.TextChanged += new EventHandler(this.textBoxName_TextChanged);
             this.textBoxPassword.PasswordChar = '*';
             AddLabel("所属店铺：", 95);
             SetInput(this.comboBoxShop, "comboBoxShop", 92, 3);
@@ -372,9 +373,13 @@ namespace ClassLibraryBaseInfo.StaffInfo
                 SettingChecks = true;
                 SetChecks(treeViewPermission.Nodes, ClassStaticData.Staff.GetPermissionList(StaffName, ref ErrorMessage));
                 SettingChecks = false;
-                // 管理员可以使用全部功能，不设置权限
-                treeViewPermission.Enabled = StaffName != "管理员";
             }
+        }
+
+        private void textBoxName_TextChanged(object sender, EventArgs e)
+        {
+            // 管理员可以使用全部功能，不设置权限
+            treeViewPermission.Enabled = MainMenu != null && textBoxName.Text.Trim() != "管理员";
         }
 
         private static string YesNo(CheckBox checkBox)
