@@ -28,9 +28,20 @@ namespace ClassLibraryData
             throw new NotImplementedException("issue 3");
         }
 
+        // issue 6 的进货商品需要商品列表：此处为最简实现，由 issue 3 完成
         public bool MerchandiseListLoadIncremental(string ConnectionString, string IsEnable, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 3");
+            try
+            {
+                MerchandiseListDS = ClassDataBase.Query(ConnectionString, "SELECT * FROM 商品信息 WHERE 是否有效 LIKE @p0 ORDER BY 商品内码", IsEnable);
+                MerchandiseListRowCount = MerchandiseListDS.Tables[0].Rows.Count;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage = ErrorMessage + ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool MerchandiseListAdd(string MerchandiseName, string MerchandiseCode, string CategoryCode, string CategoryCode2, string Unit, string Size, string Color, string Specification, string Model, string Vendor, string Band, string Apart, string MainSub, string PermitAlert, decimal AlertCount, decimal REFCost, decimal RetailPrice, decimal MinPrice, string PermitIntegral, decimal IntegralPrice, decimal IntegralRate, string BarCode, string StorageCode, string AidCode, string ManageSN, string WeightSell, string PLU, string ServiceMerchandise, string Memo, string PictureURL, string SaleState, string DeadlineAlert, ref string ErrorMessage)
@@ -58,9 +69,16 @@ namespace ClassLibraryData
             throw new NotImplementedException("issue 3");
         }
 
+        /// <summary>
+        /// 商品编号、商品名称、店内码或条形码与输入相同的第一个商品，没有时为 null（最简实现，由 issue 3 完成）。
+        /// </summary>
         public DataRow MerchandiseListDecode(string InputString, bool Reload)
         {
-            throw new NotImplementedException("issue 3");
+            if (MerchandiseListDS.Tables.Count == 0 || InputString.Trim() == "")
+                return null;
+            string text = InputString.Trim().Replace("'", "''");
+            DataRow[] rows = MerchandiseListDS.Tables[0].Select("商品编号='" + text + "' OR 商品名称='" + text + "' OR 店内码='" + text + "' OR 条形码='" + text + "'");
+            return rows.Length > 0 ? rows[0] : null;
         }
 
         public void MerchandiseListUpdatePrice(string MerchandiseID, decimal RetailPrice)
@@ -68,9 +86,14 @@ namespace ClassLibraryData
             throw new NotImplementedException("issue 9");
         }
 
+        /// <summary>
+        /// 在已装载的商品列表中改写该商品的参考进价（数据库由 ClassStock.UpdateREFCost 更新）。
+        /// </summary>
         public void UpdateLocalMerchandiseREFPrice(string MerchandiseID, decimal REFPrice)
         {
-            throw new NotImplementedException("issue 6");
+            if (MerchandiseListDS.Tables.Count > 0)
+                foreach (DataRow row in MerchandiseListDS.Tables[0].Select("商品内码=" + MerchandiseID))
+                    row["参考进价"] = REFPrice;
         }
 
         public void GetMerchandiseListDSByCategory(string IsEnable, string CategoryCode)
@@ -98,9 +121,12 @@ namespace ClassLibraryData
             throw new NotImplementedException("issue 3");
         }
 
+        /// <summary>
+        /// 返回 DS 的副本（最简实现：名称不变；按 NameMode 重建名称由 issue 3 完成）。调用者会改动返回的数据，所以必须是副本。
+        /// </summary>
         public DataSet RebuildMerchandiseName(DataSet DS, int NameMode)
         {
-            throw new NotImplementedException("issue 3");
+            return DS.Copy();
         }
 
         public string GetMerchandiseCategoryCode(string MerchandiseID)
