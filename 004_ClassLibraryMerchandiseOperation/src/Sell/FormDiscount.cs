@@ -1,13 +1,12 @@
 using System;
 using System.Windows.Forms;
-
 using ClassLibraryData;
 using ClassLibraryCommon;
 
 namespace ClassLibraryMerchandiseOperation.Sell
 {
     /// <summary>
-    /// 整单打折：询问打折后的总金额；对话框返回 OK 时，目标总金额写在 ClassStaticData.UserInputNubmer 中。
+    /// 整单打折：对话框返回 OK 时，打折后的目标总金额写在 ClassStaticData.UserInputNubmer 中。
     /// </summary>
     public class FormDiscount : Form
     {
@@ -17,6 +16,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
         private decimal SourceMoney = 0;
 
         private Label labelSourceMoney;
+        private TextBox textBoxSourceMoney;
         private Label labelTargetMoney;
         private TextBox textBoxTargetMoney;
         private Button buttonOK;
@@ -25,6 +25,44 @@ namespace ClassLibraryMerchandiseOperation.Sell
         public FormDiscount(decimal sourceMoney)
         {
             this.SourceMoney = sourceMoney;
+            InitializeComponent();
+            textBoxSourceMoney.Text = SourceMoney.ToString("0.00####");
+            textBoxTargetMoney.Text = SourceMoney.ToString("0.00####");
+        }
+
+        private void InitializeComponent()
+        {
+            labelSourceMoney = new Label();
+            labelSourceMoney.Text = "原总金额：";
+            labelSourceMoney.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            labelSourceMoney.SetBounds(8, 14, 110, 21);
+            textBoxSourceMoney = new TextBox();
+            textBoxSourceMoney.Name = "textBoxSourceMoney";
+            textBoxSourceMoney.ReadOnly = true;
+            textBoxSourceMoney.TabStop = false;
+            textBoxSourceMoney.SetBounds(120, 14, 150, 21);
+            labelTargetMoney = new Label();
+            labelTargetMoney.Text = "打折后总金额：";
+            labelTargetMoney.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            labelTargetMoney.SetBounds(8, 46, 110, 21);
+            textBoxTargetMoney = new TextBox();
+            textBoxTargetMoney.Name = "textBoxTargetMoney";
+            textBoxTargetMoney.SetBounds(120, 46, 150, 21);
+            buttonOK = new Button();
+            buttonOK.Name = "buttonOK";
+            buttonOK.Text = "确定(&O)";
+            buttonOK.SetBounds(90, 84, 85, 27);
+            buttonOK.Click += new EventHandler(buttonOK_Click);
+            buttonCancel = new Button();
+            buttonCancel.Name = "buttonCancel";
+            buttonCancel.Text = "取消(&C)";
+            buttonCancel.SetBounds(185, 84, 85, 27);
+            buttonCancel.DialogResult = DialogResult.Cancel;
+            this.Controls.AddRange(new Control[] { labelSourceMoney, textBoxSourceMoney, labelTargetMoney, textBoxTargetMoney, buttonOK, buttonCancel });
+            this.AcceptButton = buttonOK;
+            this.CancelButton = buttonCancel;
+            this.ClientSize = new System.Drawing.Size(290, 124);
+            this.Font = new System.Drawing.Font("宋体", 9F);
             this.Name = "FormDiscount";
             this.Text = "整单打折";
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -32,60 +70,19 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-
-            this.labelSourceMoney = new Label();
-            this.labelTargetMoney = new Label();
-            this.textBoxTargetMoney = new TextBox();
-            this.buttonOK = new Button();
-            this.buttonCancel = new Button();
-
-            this.labelSourceMoney.AutoSize = true;
-            this.labelSourceMoney.Location = new System.Drawing.Point(12, 15);
-            this.labelSourceMoney.Text = "打折前总金额：" + sourceMoney.ToString("0.00") + " 元";
-
-            this.labelTargetMoney.AutoSize = true;
-            this.labelTargetMoney.Location = new System.Drawing.Point(12, 48);
-            this.labelTargetMoney.Text = "打折后总金额";
-
-            this.textBoxTargetMoney.Name = "textBoxTargetMoney";
-            this.textBoxTargetMoney.Location = new System.Drawing.Point(100, 45);
-            this.textBoxTargetMoney.Size = new System.Drawing.Size(140, 21);
-            this.textBoxTargetMoney.MaxLength = 21;
-            this.textBoxTargetMoney.TextAlign = HorizontalAlignment.Right;
-            this.textBoxTargetMoney.Text = sourceMoney.ToString("0.00");
-
-            this.buttonOK.Name = "buttonOK";
-            this.buttonOK.Text = "确定(&O)";
-            this.buttonOK.Location = new System.Drawing.Point(60, 85);
-            this.buttonOK.Size = new System.Drawing.Size(80, 25);
-            this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
-
-            this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Text = "取消(&C)";
-            this.buttonCancel.Location = new System.Drawing.Point(160, 85);
-            this.buttonCancel.Size = new System.Drawing.Size(80, 25);
-            this.buttonCancel.DialogResult = DialogResult.Cancel;
-
-            this.ClientSize = new System.Drawing.Size(260, 125);
-            this.Controls.Add(this.labelSourceMoney);
-            this.Controls.Add(this.labelTargetMoney);
-            this.Controls.Add(this.textBoxTargetMoney);
-            this.Controls.Add(this.buttonOK);
-            this.Controls.Add(this.buttonCancel);
-            this.AcceptButton = this.buttonOK;
-            this.CancelButton = this.buttonCancel;
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            string strTargetMoney = this.textBoxTargetMoney.Text.Trim();
-            if (!ClassData.IsValidNumber(strTargetMoney, true))
+            string target = textBoxTargetMoney.Text.Trim();
+            if (!ClassData.IsValidNumber(target, true))
             {
-                ClassStaticData.ShowMessage(this, "请输入有效的打折后总金额。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                this.textBoxTargetMoney.Focus();
+                ClassStaticData.ShowMessage(this, "“打折后总金额”必须为不小于零的数字。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                textBoxTargetMoney.SelectAll();
+                textBoxTargetMoney.Focus();
                 return;
             }
-            ClassStaticData.UserInputNubmer = Decimal.Parse(strTargetMoney);
+            ClassStaticData.UserInputNubmer = decimal.Parse(target);
             this.DialogResult = DialogResult.OK;
         }
     }
