@@ -30,7 +30,19 @@ namespace ClassLibraryData
 
         public bool MerchandiseListLoadIncremental(string ConnectionString, string IsEnable, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：每次全部重新装载。是否正在经营即商品信息的是否有效。
+            try
+            {
+                MerchandiseListDS = ClassDataBase.Query(ConnectionString,
+                    "select *, 是否有效 as 是否正在经营 from 商品信息 where 是否有效 = @p0 order by 商品编号, 商品名称", IsEnable);
+                MerchandiseListRowCount = MerchandiseListDS.Tables[0].Rows.Count;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool MerchandiseListAdd(string MerchandiseName, string MerchandiseCode, string CategoryCode, string CategoryCode2, string Unit, string Size, string Color, string Specification, string Model, string Vendor, string Band, string Apart, string MainSub, string PermitAlert, decimal AlertCount, decimal REFCost, decimal RetailPrice, decimal MinPrice, string PermitIntegral, decimal IntegralPrice, decimal IntegralRate, string BarCode, string StorageCode, string AidCode, string ManageSN, string WeightSell, string PLU, string ServiceMerchandise, string Memo, string PictureURL, string SaleState, string DeadlineAlert, ref string ErrorMessage)
@@ -50,17 +62,60 @@ namespace ClassLibraryData
 
         public bool MerchandiseListDelete(string MerchandiseID, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：软删除。
+            try
+            {
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString, "update 商品信息 set 是否有效 = '否' where 商品内码 = @p0", MerchandiseID);
+                foreach (DataRow Row in MerchandiseListDS.Tables[0].Select("商品内码 = '" + MerchandiseID.Replace("'", "''") + "'"))
+                {
+                    MerchandiseListDS.Tables[0].Rows.Remove(Row);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool MerchandiseCanBeDeleted(string MerchandiseID, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：各店铺/仓库的库存数量余额都为零时才能删除。
+            DataSet DS = new DataSet();
+            if (!ClassStaticData.MerchandiseStorage.GetMerchandiseStorageBalanceList(MerchandiseID, ref DS, ref ErrorMessage))
+            {
+                return false;
+            }
+            foreach (DataRow Row in DS.Tables[0].Rows)
+            {
+                if (Convert.ToDecimal(Row["数量余额"]) != 0)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         public DataRow MerchandiseListDecode(string InputString, bool Reload)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：按商品编号、商品名称、条形码（空格分隔的多个）、店内码或助记码查找（不分大小写）。
+            string Text = InputString.Trim().ToUpper();
+            if (Text == "" || MerchandiseListDS.Tables.Count == 0)
+            {
+                return null;
+            }
+            foreach (DataRow Row in MerchandiseListDS.Tables[0].Rows)
+            {
+                if (Row["商品编号"].ToString().ToUpper() == Text || Row["商品名称"].ToString().ToUpper() == Text
+                    || Row["店内码"].ToString().ToUpper() == Text || Row["助记码"].ToString().ToUpper() == Text
+                    || Array.IndexOf(Row["条形码"].ToString().ToUpper().Split(' '), Text) >= 0
+                    || GetMerchandiseShowName(Row["商品内码"].ToString()).ToUpper() == Text)
+                {
+                    return Row;
+                }
+            }
+            return null;
         }
 
         public void MerchandiseListUpdatePrice(string MerchandiseID, decimal RetailPrice)
@@ -75,7 +130,15 @@ namespace ClassLibraryData
 
         public void GetMerchandiseListDSByCategory(string IsEnable, string CategoryCode)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：MerchandiseListDS 中该类别（"%" 为全部）的商品。
+            MerchandiseListDSByFilter = MerchandiseListDS.Clone();
+            foreach (DataRow Row in MerchandiseListDS.Tables[0].Rows)
+            {
+                if ((CategoryCode == "%" || Row["商品类别"].ToString() == CategoryCode) && Row["是否正在经营"].ToString() == IsEnable)
+                {
+                    MerchandiseListDSByFilter.Tables[0].ImportRow(Row);
+                }
+            }
         }
 
         public void GetMerchandiseListDSByCategory(string IsEnable, string CategoryCode, ref DataSet DS)
@@ -85,32 +148,63 @@ namespace ClassLibraryData
 
         public string GetMerchandiseShowName(string MerchandiseID)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：商品已删除或不存在时为 ""。
+            DataRow Row = FindMerchandise(MerchandiseID);
+            if (Row == null)
+            {
+                return "";
+            }
+            return GetMerchandiseShowName(Row["商品编号"].ToString(), Row["商品名称"].ToString(), Row["规格"].ToString(), Row["型号"].ToString(),
+                Row["尺码"].ToString(), Row["颜色"].ToString(), Row["品牌"].ToString(), Row["厂商"].ToString());
         }
 
         public string GetMerchandiseShowName(string MerchandiseCode, string MerchandiseName, string Specification, string Model, string Size, string Color, string Band, string Vendor)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：编号、名称和非空的各项属性，以空格分隔。
+            string ShowName = "";
+            foreach (string Part in new string[] { MerchandiseCode, MerchandiseName, Specification, Model, Size, Color, Band, Vendor })
+            {
+                if (Part.Trim() != "")
+                {
+                    ShowName += (ShowName == "" ? "" : " ") + Part.Trim();
+                }
+            }
+            return ShowName;
         }
 
         public string GetMerchandiseShowNameByID(string MerchandiseID, int NameMode)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：不区分显示方式。
+            return GetMerchandiseShowName(MerchandiseID);
         }
 
         public DataSet RebuildMerchandiseName(DataSet DS, int NameMode)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：返回副本，其中仍在经营的商品的商品名称换为显示名称。
+            DataSet NewDS = DS.Copy();
+            foreach (DataRow Row in NewDS.Tables[0].Rows)
+            {
+                string ShowName = GetMerchandiseShowName(Row["商品内码"].ToString());
+                if (ShowName != "")
+                {
+                    Row["商品名称"] = ShowName;
+                }
+            }
+            return NewDS;
         }
 
         public string GetMerchandiseCategoryCode(string MerchandiseID)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）
+            DataRow Row = FindMerchandise(MerchandiseID);
+            return Row == null ? "" : Row["商品类别"].ToString();
         }
 
         public string GetMerchandiseUnit(string MerchandiseID)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）
+            DataRow Row = FindMerchandise(MerchandiseID);
+            return Row == null ? "" : Row["计量单位"].ToString();
         }
 
         public string GetMerchandiseID(string MerchandiseName, string MerchandiseCode, ref string ErrorMessage)
@@ -132,12 +226,37 @@ namespace ClassLibraryData
         {
             throw new NotImplementedException("issue 7");
         }
+
+        /// <summary>
+        /// MerchandiseListDS 中的商品行，没有时为 null。（issue 8）
+        /// </summary>
+        private DataRow FindMerchandise(string MerchandiseID)
+        {
+            if (MerchandiseListDS.Tables.Count == 0 || MerchandiseID == "")
+            {
+                return null;
+            }
+            DataRow[] Rows = MerchandiseListDS.Tables[0].Select("商品内码 = '" + MerchandiseID.Replace("'", "''") + "'");
+            return Rows.Length > 0 ? Rows[0] : null;
+        }
         #endregion
 
         #region 商品分类
         public bool CategoryListLoad(ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）：按类别编号排序，上级类别在前。
+            try
+            {
+                CategoryListDS = ClassDataBase.Query(ClassStaticData.LocalConnectionString,
+                    "select 类别编号, 商品类别, 说明, 分类全称 from 商品类别 order by 类别编号");
+                CategoryListRowCount = CategoryListDS.Tables[0].Rows.Count;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool CategoryListLoad(string ConnectionString, ref string ErrorMessage)
@@ -152,7 +271,9 @@ namespace ClassLibraryData
 
         public string GetCategoryFullName(string CategoryCode)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 8: 最小实现（issue 3 负责）
+            DataRow[] Rows = CategoryListDS.Tables.Count == 0 ? new DataRow[0] : CategoryListDS.Tables[0].Select("类别编号 = '" + CategoryCode.Replace("'", "''") + "'");
+            return Rows.Length > 0 ? Rows[0]["分类全称"].ToString() : "";
         }
         #endregion
 
