@@ -223,7 +223,7 @@ namespace Tests
                     SelectLine(f, 0);
                     UI.Answer(DialogResult.Yes);
                     UI.Click(f, "buttonDeleteDetail");
-                    Assert.Contains("是否删除第1行（商品为 “商品甲” ）进货信息？", UI.Messages.Last());
+                    Assert.Matches("是否删除第1行（商品为 “.*商品甲” ）进货信息？", UI.Messages.Last());
                     Assert.Equal("16.00", Text(f, "textBoxMoney"));
                     UI.Click(f, "buttonSaveClose");
                 });

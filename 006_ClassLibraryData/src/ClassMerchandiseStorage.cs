@@ -4,7 +4,7 @@ using System.Data;
 namespace ClassLibraryData
 {
     /// <summary>
-    /// 商品库存余额。
+    /// 商品库存余额：由库存明细账（各单据的出入库记录，数量和金额带符号）累计得出。
     /// </summary>
     public class ClassMerchandiseStorage
     {
@@ -30,9 +30,23 @@ namespace ClassLibraryData
             }
         }
 
+        /// <summary>
+        /// 某商品在各店铺/仓库的当前余额：每个仓库一行，列为 仓库、数量余额、金额余额。
+        /// </summary>
         public bool GetMerchandiseStorageBalanceList(string MerchandiseID, ref DataSet DS, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 8");
+            try
+            {
+                DS = ClassDataBase.Query(ClassStaticData.LocalConnectionString,
+                    "select 仓库, sum(数量) as 数量余额, sum(金额) as 金额余额 from 库存明细账 where 商品内码 = @p0 group by 仓库 order by 仓库",
+                    MerchandiseID);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
     }
 }
