@@ -220,12 +220,13 @@ namespace WindowsApplicationMain
             }
 
             ManagementClass mc;
+            try { // WMI is missing on Linux/Mono (it throws); then the MAC comes from the network interfaces below
             mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
 
             ManagementObjectCollection moc = mc.GetInstances();
             // Takes the first adapter, in WMI enumeration order, whose IPEnabled value prints as
-            // "True" (Boolean.ToString). Adapters without IP never count. If none match, the empty
-            // string is returned.
+            // "True" (Boolean.ToString). Adapters without IP never count. If none match, the first
+            // network interface that is up gives the MAC.
             foreach (ManagementObject mo in moc)
             {
                 if (mo["IPEnabled"].ToString() == "True")
@@ -234,6 +235,10 @@ namespace WindowsApplicationMain
                     break;
                 }
             }
+            } catch { }
+            foreach (System.Net.NetworkInformation.NetworkInterface ni in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
+                if (StrTempMac == "" && ni.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up && ni.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback)
+                    StrTempMac = BitConverter.ToString(ni.GetPhysicalAddress().GetAddressBytes()).Replace('-', ':');
 
             return StrTempMac;
         }

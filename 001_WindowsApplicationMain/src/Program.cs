@@ -18,7 +18,15 @@ namespace WindowsApplicationMain
             ClassStaticData.AppConfigFileName = Path.Combine(Application.StartupPath, args.Length > 0 ? args[0] : "AppConfig.xml");
             ClassStaticData.SystemParameter = new ClassSystemParameter();
             ClassStaticData.ApplicationName = ClassXML.Read(ClassStaticData.AppConfigFileName, "IsRunningPOS") == "是" ? "POS" : "Management";
-            Application.Run(new FormMain());
+            FormMain main = new FormMain();
+            try
+            {
+                Application.Run(main);
+            }
+            catch (ObjectDisposedException) when (main.IsDisposed)
+            {
+                // Mono: the main window closed itself while loading (login cancelled, POS mode); the program ends here
+            }
         }
     }
 }

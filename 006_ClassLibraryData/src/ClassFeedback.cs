@@ -8,6 +8,8 @@ namespace ClassLibraryData
     public class ClassFeedback
     {
         public bool IsShouldShow = false;
+        // 用户在反馈窗口中提交的意见
+        public string Content = "";
 
         /// <summary>
         /// 检查退出时是否要显示用户反馈窗口。

@@ -26,5 +26,24 @@ namespace ClassLibraryData
                 return new DataSet();
             }
         }
+
+        /// <summary>
+        /// 设置一条要提醒的记事（按记事时间和记事内容）的处理状态，例如用户看过提醒后设为“已提醒”，不再提醒。
+        /// </summary>
+        public bool SetState(DateTime TheTime, string MemoContent, string State, ref string FaultDesc)
+        {
+            try
+            {
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
+                    "update 记事 set 处理状态 = @p0 where 时间 = @p1 and 记事内容 = @p2 and 提醒类型 = '提醒'",
+                    State, TheTime, MemoContent);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                FaultDesc += ex.Message;
+                return false;
+            }
+        }
     }
 }

@@ -11,6 +11,9 @@ namespace WinFormsUI.Docking
 
         public void Show(DockPanel dockPanel)
         {
+            // A closed (disposed) content cannot be shown again; FormMain then builds a new one
+            if (IsDisposed)
+                throw new System.ObjectDisposedException(GetType().Name);
             Form host = dockPanel.FindForm();
             if (!host.IsMdiContainer)
                 host.IsMdiContainer = true;

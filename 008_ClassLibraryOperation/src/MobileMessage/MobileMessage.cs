@@ -1,5 +1,8 @@
 using System;
+using System.IO;
+using System.Windows.Forms;
 using ClassLibraryData;
+using ClassLibraryUserInfo;
 
 namespace ClassLibraryOperation.MobileMessage
 {
@@ -12,7 +15,16 @@ namespace ClassLibraryOperation.MobileMessage
         public static string appendString = "";
 
         /// <summary>
-        /// 发送考勤（上班/下班）短信。考勤短信未开启或未绑定本机时不发送。
+        /// 发件箱：程序目录下的文本文件，每条短信一行（时间、接收手机、内容，以制表符分隔）。
+        /// </summary>
+        public static string OutboxFileName
+        {
+            get { return Path.Combine(Application.StartupPath, "短信发件箱.txt"); }
+        }
+
+        /// <summary>
+        /// 发送考勤（上班/下班）短信：给每个考勤短信接收手机（以逗号、分号或空格分隔）写一条到发件箱。
+        /// 考勤短信未开启或未绑定本机时不发送。
         /// </summary>
         public void sendKQMessage(string KQType, string WarehouseName, ClassMobileMessageParameter Parameter, bool ShowMessage)
         {
@@ -20,7 +32,13 @@ namespace ClassLibraryOperation.MobileMessage
             {
                 return;
             }
-            throw new NotImplementedException("issue 10");
+            ClassUserInfo userInfo = new ClassUserInfo(ClassStaticData.SystemParameter.UserInfoString);
+            DateTime now = DateTime.Now;
+            string content = WarehouseName + " " + userInfo.StaffName.Trim() + " " + now.ToString("yyyy-MM-dd HH:mm") + " " + KQType + "考勤" + appendString;
+            foreach (string phone in Parameter.KQPhoneIDS.Split(new char[] { ',', '，', ';', '；', ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                File.AppendAllText(OutboxFileName, now.ToString("yyyy-MM-dd HH:mm:ss") + "\t" + phone + "\t" + content + Environment.NewLine);
+            }
         }
     }
 }

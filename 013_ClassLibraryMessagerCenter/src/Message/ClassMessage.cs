@@ -34,5 +34,17 @@ namespace ClassLibraryMessagerCenter.Message
             Warning = "";
             return true;
         }
+
+        // 交给在线服务的客服评价（标识码, 评价）
+        public static readonly System.Collections.Generic.List<string[]> Evaluations = new System.Collections.Generic.List<string[]>();
+
+        /// <summary>
+        /// 评价客服的一次服务（EvaluateBillCode 为留言的标识码）。
+        /// </summary>
+        public bool EvaluateKF(string EvaluateBillCode, string Evaluate, ref string Warning)
+        {
+            Evaluations.Add(new string[] { EvaluateBillCode, Evaluate });
+            return true;
+        }
     }
 }
