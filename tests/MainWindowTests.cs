@@ -244,5 +244,46 @@ namespace Tests
                 Start.Quit(main);
             });
         }
+
+        [Fact]
+        public void DataLockMakesAnOlderPurchaseReadOnly()
+        {
+            UI.Run(() =>
+            {
+                string id = Start.NewMerchantID();
+                string insert = "insert into 进货单 (进货单编号, 进货日期, 业务类型, 供货商, 总金额, 付款金额, 结算状态, 货款支出账户, 经手人, 备注) values (@p0, @p1, '进货', '一般往来单位', 0, 0, '已结清', '', '管理员', '')";
+                ClassDataBase.Execute(Start.ConnectionString(id), insert, "JH-OLD", DateTime.Today.AddDays(-10).ToString("yyyy-MM-dd HH:mm:ss"));
+                ClassDataBase.Execute(Start.ConnectionString(id), insert, "JH-NEW", DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd HH:mm:ss"));
+                FormMain main = Start.Login(id, paid: true);
+                UI.When<WindowsApplicationMain.数据锁定.FormLockData>(f =>
+                {
+                    UI.Get<CheckBox>(f, "checkBoxLock").Checked = true;
+                    UI.Get<DateTimePicker>(f, "dateTimePickerLockDate").Value = DateTime.Today.AddDays(-5);
+                    UI.Click(f, "buttonOK");
+                });
+                UI.Get<ToolStripMenuItem>(main, "数据锁定ToolStripMenuItem").PerformClick();
+                UI.WaitAnswered();
+                Assert.Equal("是", ClassDataBase.Scalar(Start.ConnectionString(id), "select 参数值 from 系统参数 where 参数名称 = '单据锁定'"));
+
+                main.进货ToolStripMenuItem.PerformClick();
+                Form list = main.MdiChildren.Single(f => f.Name == "FormStock");
+                DataGridView grid = UI.Get<DataGridView>(list, "dataGridView");
+                foreach (string stockID in new[] { "JH-OLD", "JH-NEW" })
+                {
+                    bool readOnly = false;
+                    UI.When<ClassLibraryMerchandiseOperation.Stock.FormInputStock>(f =>
+                    {
+                        typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty }); // as a window manager would
+                        readOnly = !UI.Get<Button>(f, "buttonSaveClose").Enabled && UI.Get<Button>(f, "buttonCancel").Text == "关闭&C";
+                        f.Close();
+                    });
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["进货单编号"].Value.ToString() == stockID).Cells[0];
+                    UI.Click(list, "buttonModify");
+                    UI.WaitAnswered();
+                    Assert.Equal(stockID == "JH-OLD", readOnly);
+                }
+                Start.Quit(main);
+            });
+        }
     }
 }

@@ -13,14 +13,32 @@ namespace ClassLibraryData
         public int SummaryCategoryListRowCount = 0;
         public bool BalanceListLoaded = false;
 
+        public DataSet AccountListDS = new DataSet();
+
+        /// <summary>
+        /// 读取在用的资金账户（状态为“正常”）。
+        /// </summary>
         public bool Load(ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 4");
+            try
+            {
+                AccountListDS = ClassDataBase.Query(ClassStaticData.LocalConnectionString, "select 账户名称 from 资金账户 where 状态 = '正常' order by 账户名称");
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message;
+                return false;
+            }
         }
 
         public void FillComboBox(ref ComboBox comboBox)
         {
-            throw new NotImplementedException("issue 4");
+            comboBox.Items.Clear();
+            foreach (DataRow row in AccountListDS.Tables[0].Rows)
+            {
+                comboBox.Items.Add(row["账户名称"].ToString());
+            }
         }
 
         public bool LoadSummaryCategoryList(ref string ErrorMessage)

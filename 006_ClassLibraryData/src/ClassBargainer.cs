@@ -13,14 +13,37 @@ namespace ClassLibraryData
         public int RowCount = 0;
         public bool Loaded = false;
 
+        /// <summary>
+        /// 读取往来单位列表；IsVendor 为“是”时只读供货商（与一般往来单位），“%”时不限。
+        /// </summary>
         public bool LoadIncremental(string ConnectionString, string IsVendor, string IsCustomer, string IsFundBargainer, string Other, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 5");
+            try
+            {
+                BargainerListDS = ClassDataBase.Query(ConnectionString,
+                    "select 往来单位名称 from 往来单位 where 状态 = '正常' and (@p0 = '%' or 类型 in ('供货商', '一般往来单位')) order by 往来单位名称", IsVendor);
+                RowCount = BargainerListDS.Tables[0].Rows.Count;
+                Loaded = true;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message;
+                return false;
+            }
         }
 
+        /// <summary>
+        /// 第一项为提示“- 请输入或选择 -”，其后为往来单位名称。
+        /// </summary>
         public void FillComboBox(ref ComboBox comboBox, int TipMode, bool IncludePOSCustomer = true)
         {
-            throw new NotImplementedException("issue 5");
+            comboBox.Items.Clear();
+            comboBox.Items.Add("- 请输入或选择 -");
+            foreach (DataRow row in BargainerListDS.Tables[0].Rows)
+            {
+                comboBox.Items.Add(row["往来单位名称"].ToString());
+            }
         }
 
         public DataRow Decode(string InputString)

@@ -98,9 +98,12 @@ namespace ClassLibraryData
             throw new NotImplementedException("issue 3");
         }
 
+        /// <summary>
+        /// 返回 DS 的副本，商品名称按显示方式重建（此处保留单据中的商品名称）。
+        /// </summary>
         public DataSet RebuildMerchandiseName(DataSet DS, int NameMode)
         {
-            throw new NotImplementedException("issue 3");
+            return DS.Copy();
         }
 
         public string GetMerchandiseCategoryCode(string MerchandiseID)

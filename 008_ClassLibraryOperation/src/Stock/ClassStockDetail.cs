@@ -33,9 +33,23 @@ namespace ClassLibraryOperation.Stock
             set { rowCount = value; }
         }
 
+        /// <summary>
+        /// 重新读取本单的明细行（按单内序号）。
+        /// </summary>
         public bool Load(ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 6");
+            try
+            {
+                stockDetailListDS = ClassLibraryData.ClassDataBase.Query(ClassLibraryData.ClassStaticData.LocalConnectionString,
+                    "select * from 进货单明细 where 进货单编号 = @p0 order by 单内序号", StockID);
+                rowCount = stockDetailListDS.Tables[0].Rows.Count;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message;
+                return false;
+            }
         }
 
         public bool Add(int Number, string MerchandiseID, string MerchandiseName, string Unit, decimal Price, decimal Amount, decimal Money, string Warehouse, string SerialNumbers, string DateOfExpiry, ref string ErrorMessage)
