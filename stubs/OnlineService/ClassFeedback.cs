@@ -1,3 +1,4 @@
+// Stand-in for the maker's online user-feedback service: a new machine has no feedback to show (IsShouldShow false); what the user enters is kept in Content.
 using System;
 
 namespace ClassLibraryData

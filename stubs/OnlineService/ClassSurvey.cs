@@ -1,3 +1,4 @@
+// Stand-in for the maker's online survey service: it holds only the questions put into it, none on a new machine.
 using System;
 using System.Data;
 using ClassLibraryData;

@@ -1,3 +1,4 @@
+// Stand-in for the maker's SMS gateway: each message it is asked to send is appended to a local outbox file.
 using System;
 using System.IO;
 using System.Windows.Forms;
