@@ -30,7 +30,18 @@ namespace ClassLibraryData
 
         public bool MerchandiseListLoadIncremental(string ConnectionString, string IsEnable, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 9 用到的最小实现（issue 3 负责本成员）：整表重新装入
+            try
+            {
+                MerchandiseListDS = ClassDataBase.Query(ConnectionString, "select * from 商品信息 where 是否有效 = @p0 order by 商品内码", IsEnable);
+                MerchandiseListRowCount = MerchandiseListDS.Tables[0].Rows.Count;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool MerchandiseListAdd(string MerchandiseName, string MerchandiseCode, string CategoryCode, string CategoryCode2, string Unit, string Size, string Color, string Specification, string Model, string Vendor, string Band, string Apart, string MainSub, string PermitAlert, decimal AlertCount, decimal REFCost, decimal RetailPrice, decimal MinPrice, string PermitIntegral, decimal IntegralPrice, decimal IntegralRate, string BarCode, string StorageCode, string AidCode, string ManageSN, string WeightSell, string PLU, string ServiceMerchandise, string Memo, string PictureURL, string SaleState, string DeadlineAlert, ref string ErrorMessage)
@@ -60,12 +71,25 @@ namespace ClassLibraryData
 
         public DataRow MerchandiseListDecode(string InputString, bool Reload)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 9 用到的最小实现（issue 3 负责本成员）：按名称、编号或条形码找商品
+            if (MerchandiseListDS.Tables.Count == 0)
+                return null;
+            foreach (DataRow row in MerchandiseListDS.Tables[0].Rows)
+            {
+                if (row["商品名称"].ToString() == InputString || row["商品编号"].ToString() == InputString || row["条形码"].ToString() == InputString)
+                    return row;
+            }
+            return null;
         }
 
         public void MerchandiseListUpdatePrice(string MerchandiseID, decimal RetailPrice)
         {
-            throw new NotImplementedException("issue 9");
+            if (MerchandiseListDS.Tables.Count == 0)
+                return;
+            foreach (DataRow row in MerchandiseListDS.Tables[0].Select("商品内码 = '" + MerchandiseID + "'"))
+            {
+                row["零售价"] = RetailPrice;
+            }
         }
 
         public void UpdateLocalMerchandiseREFPrice(string MerchandiseID, decimal REFPrice)
@@ -75,7 +99,9 @@ namespace ClassLibraryData
 
         public void GetMerchandiseListDSByCategory(string IsEnable, string CategoryCode)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 9 用到的最小实现（issue 3 负责本成员）：类别编号前缀匹配，"%" 为全部
+            MerchandiseListDSByFilter = ClassDataBase.Query(ClassStaticData.LocalConnectionString,
+                "select * from 商品信息 where 是否有效 = @p0 and 商品类别 like @p1 order by 商品内码", IsEnable, CategoryCode == "%" ? "%" : CategoryCode + "%");
         }
 
         public void GetMerchandiseListDSByCategory(string IsEnable, string CategoryCode, ref DataSet DS)
@@ -85,7 +111,9 @@ namespace ClassLibraryData
 
         public string GetMerchandiseShowName(string MerchandiseID)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 9 用到的最小实现（issue 3 负责本成员）：商品名称
+            object name = ClassDataBase.Scalar(ClassStaticData.LocalConnectionString, "select 商品名称 from 商品信息 where 商品内码 = @p0", MerchandiseID);
+            return name == null ? "" : name.ToString();
         }
 
         public string GetMerchandiseShowName(string MerchandiseCode, string MerchandiseName, string Specification, string Model, string Size, string Color, string Band, string Vendor)
@@ -100,7 +128,16 @@ namespace ClassLibraryData
 
         public DataSet RebuildMerchandiseName(DataSet DS, int NameMode)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 9 用到的最小实现（issue 3 负责本成员）：按商品内码填入商品名称
+            if (DS.Tables.Count > 0 && DS.Tables[0].Columns.Contains("商品内码") && DS.Tables[0].Columns.Contains("商品名称"))
+            {
+                foreach (DataRow row in DS.Tables[0].Rows)
+                {
+                    if (row.RowState != DataRowState.Deleted)
+                        row["商品名称"] = GetMerchandiseShowName(row["商品内码"].ToString());
+                }
+            }
+            return DS;
         }
 
         public string GetMerchandiseCategoryCode(string MerchandiseID)
@@ -137,7 +174,18 @@ namespace ClassLibraryData
         #region 商品分类
         public bool CategoryListLoad(ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 3");
+            // issue 9 用到的最小实现（issue 3 负责本成员）
+            try
+            {
+                CategoryListDS = ClassDataBase.Query(ClassStaticData.LocalConnectionString, "select 类别编号, 商品类别, 说明, 分类全称 from 商品类别 order by 类别编号");
+                CategoryListRowCount = CategoryListDS.Tables[0].Rows.Count;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool CategoryListLoad(string ConnectionString, ref string ErrorMessage)
@@ -159,18 +207,114 @@ namespace ClassLibraryData
         #region 库存预警、保质期预警
         public bool LoadMerchandiseWarehouseAlertDS(ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 9");
+            try
+            {
+                DataSet ds = ClassDataBase.Query(ClassStaticData.LocalConnectionString, "select 商品内码, 仓库, 预警数量 from 商品仓库预警");
+                DataSet alertDS = new DataSet();
+                DataTable table = alertDS.Tables.Add("商品仓库预警");
+                table.Columns.Add("商品内码", typeof(string));
+                table.Columns.Add("仓库简称", typeof(string));
+                table.Columns.Add("最低库存数量", typeof(decimal));
+                table.Columns.Add("建议库存数量", typeof(decimal));
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    table.Rows.Add(row["商品内码"].ToString(), row["仓库"].ToString(), Convert.ToDecimal(row["预警数量"]), 0m);
+                }
+                merchandiseWarehouseAlertDS = alertDS;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool LoadMerchandiseWarehouseAlertInfo(ref DataSet DS, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 9");
+            try
+            {
+                DataSet ds = ClassDataBase.Query(ClassStaticData.LocalConnectionString,
+                    "select * from (" + WarehouseAlertSql + ") union all select * from (" + AllWarehouseAlertSql + ")");
+                DataSet alertDS = new DataSet();
+                DataTable table = alertDS.Tables.Add("库存警报");
+                table.Columns.Add("仓库", typeof(string));
+                table.Columns.Add("商品内码", typeof(string));
+                table.Columns.Add("商品名称", typeof(string));
+                // 选择 为 0/1：生成订货单时按 选择=true 筛选，列头点击按 int 切换
+                table.Columns.Add("选择", typeof(int));
+                table.Columns.Add("供货商", typeof(string));
+                table.Columns.Add("库存下限", typeof(decimal));
+                table.Columns.Add("库存数量", typeof(decimal));
+                table.Columns.Add("待补数量", typeof(decimal));
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    decimal lowLimit = Convert.ToDecimal(row["库存下限"]);
+                    decimal amount = Convert.ToDecimal(row["库存数量"]);
+                    table.Rows.Add(row["仓库"].ToString(), row["商品内码"].ToString(), row["商品名称"].ToString(), 0, row["供货商"].ToString(), lowLimit, amount, lowLimit - amount);
+                }
+                DS = alertDS;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool SaveMerchandiseWarehouseAlertSet(DataSet DS, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 9");
+            try
+            {
+                using (Mono.Data.Sqlite.SqliteConnection conn = ClassDataBase.Open(ClassStaticData.LocalConnectionString))
+                using (Mono.Data.Sqlite.SqliteTransaction transaction = conn.BeginTransaction())
+                {
+                    DataTable table = DS.Tables[0];
+                    foreach (DataRow row in table.Rows)
+                    {
+                        // 第 2 列到倒数第 2 列是各仓库的最低库存数量，最后一列是“是否修改”
+                        for (int k = 2; k < table.Columns.Count - 1; k++)
+                        {
+                            using (Mono.Data.Sqlite.SqliteCommand cmd = new Mono.Data.Sqlite.SqliteCommand(
+                                "insert or replace into 商品仓库预警 (商品内码, 仓库, 预警数量) values (@p0, @p1, @p2)", conn, transaction))
+                            {
+                                cmd.Parameters.AddWithValue("@p0", row["商品内码"].ToString());
+                                cmd.Parameters.AddWithValue("@p1", table.Columns[k].ColumnName);
+                                cmd.Parameters.AddWithValue("@p2", Convert.ToDecimal(row[k]));
+                                cmd.ExecuteNonQuery();
+                            }
+                        }
+                    }
+                    transaction.Commit();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
+
+        // 库存预警的规则：商品在某仓库的库存数量（库存明细账 Σ数量）低于该仓库的最低库存数量（商品仓库预警.预警数量）。
+        // 列：仓库, 商品内码, 商品名称, 供货商（最近一次进货的供货商）, 库存下限, 库存数量
+        private const string WarehouseAlertSql =
+            "select a.仓库 as 仓库, a.商品内码 as 商品内码, m.商品名称 as 商品名称, " + LastVendorSql + " as 供货商, a.预警数量 as 库存下限, " +
+            "ifnull((select sum(s.数量) from 库存明细账 s where s.商品内码 = a.商品内码 and s.仓库 = a.仓库), 0) as 库存数量 " +
+            "from 商品仓库预警 a join 商品信息 m on m.商品内码 = a.商品内码 " +
+            "where m.是否有效 = '是' and a.预警数量 > ifnull((select sum(s.数量) from 库存明细账 s where s.商品内码 = a.商品内码 and s.仓库 = a.仓库), 0)";
+
+        // “全部仓库”：商品各仓库最低库存数量之和与全部库存数量相比
+        private const string AllWarehouseAlertSql =
+            "select '全部仓库' as 仓库, a.商品内码 as 商品内码, m.商品名称 as 商品名称, " + LastVendorSql + " as 供货商, sum(a.预警数量) as 库存下限, " +
+            "ifnull((select sum(s.数量) from 库存明细账 s where s.商品内码 = a.商品内码), 0) as 库存数量 " +
+            "from 商品仓库预警 a join 商品信息 m on m.商品内码 = a.商品内码 where m.是否有效 = '是' group by a.商品内码 " +
+            "having sum(a.预警数量) > ifnull((select sum(s.数量) from 库存明细账 s where s.商品内码 = a.商品内码), 0)";
+
+        private const string LastVendorSql =
+            "ifnull((select h.供货商 from 进货单明细 d join 进货单 h on h.进货单编号 = d.进货单编号 " +
+            "where d.商品内码 = a.商品内码 and h.业务类型 = '进货' order by h.进货日期 desc, h.进货单编号 desc limit 1), '')";
 
         /// <summary>
         /// 是否有商品在某个仓库的库存数量低于其最低库存数量（库存预警设置）。
@@ -180,10 +324,7 @@ namespace ClassLibraryData
         {
             try
             {
-                object count = ClassDataBase.Scalar(ClassStaticData.LocalConnectionString,
-                    "select count(*) from 商品库存预警 a join 商品信息 m on m.商品内码 = a.商品内码 " +
-                    "where m.是否正在经营 = '是' and a.最低库存数量 > ifnull((select sum(s.库存数量) from 商品库存 s " +
-                    "where s.商品内码 = a.商品内码 and s.仓库 = a.仓库简称), 0)");
+                object count = ClassDataBase.Scalar(ClassStaticData.LocalConnectionString, "select count(*) from (" + WarehouseAlertSql + ")");
                 Alert = Convert.ToInt32(count) > 0;
                 return true;
             }
@@ -195,7 +336,7 @@ namespace ClassLibraryData
         }
 
         /// <summary>
-        /// 是否有启用保质期预警的商品，其有库存的批次已过期或将在预警天数内到期。
+        /// 是否有启用过期预警（是否预警过期 = 是）且有库存的商品，其进货的到期日期已到（不晚于今天）。
         /// 主窗体在后台线程调用：出错时返回 false 并给出错误信息，不抛出异常。
         /// </summary>
         public bool CheckIsHaveMerchandiseDeadlineAlert(ref bool Alert, ref string ErrorMessage)
@@ -203,10 +344,10 @@ namespace ClassLibraryData
             try
             {
                 object count = ClassDataBase.Scalar(ClassStaticData.LocalConnectionString,
-                    "select count(*) from 商品保质期 d join 商品信息 m on m.商品内码 = d.商品内码 " +
-                    "where m.是否正在经营 = '是' and m.保质期预警 = '是' and d.库存数量 > 0 " +
-                    "and d.到期日期 <= date(@p0, '+' || m.保质期预警天数 || ' days')",
-                    DateTime.Today.ToString("yyyy-MM-dd"));
+                    "select count(*) from 商品信息 m where m.是否有效 = '是' and m.是否预警过期 = '是' " +
+                    "and ifnull((select sum(s.数量) from 库存明细账 s where s.商品内码 = m.商品内码), 0) > 0 " +
+                    "and exists (select 1 from 进货单明细 d where d.商品内码 = m.商品内码 and d.到期日期 is not null and d.到期日期 <> '' and d.到期日期 <= @p0)",
+                    DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:59");
                 Alert = Convert.ToInt32(count) > 0;
                 return true;
             }
@@ -221,22 +362,92 @@ namespace ClassLibraryData
         #region 商品调价单
         public bool CheckModifyIDDup(string BillID, ref bool IsExist, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 9");
+            try
+            {
+                IsExist = Convert.ToInt32(ClassDataBase.Scalar(ClassStaticData.LocalConnectionString,
+                    "select count(*) from 商品调价单 where 调价单编号 = @p0 collate nocase", BillID.Trim())) > 0;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool GetNewModifyPriceBillID(ref string NewBillID, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 9");
+            // TJ + 日期 + 4 位当日序号，共 14 个字符
+            try
+            {
+                string prefix = "TJ" + DateTime.Now.ToString("yyyyMMdd");
+                object max = ClassDataBase.Scalar(ClassStaticData.LocalConnectionString,
+                    "select max(调价单编号) from 商品调价单 where 调价单编号 like @p0 and length(调价单编号) = 14", prefix + "%");
+                int number = 1;
+                if (max != null && max != DBNull.Value)
+                    number = int.Parse(max.ToString().Substring(10)) + 1;
+                NewBillID = prefix + number.ToString("0000");
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool InsertModifyPriceBill(string BillID, DateTime ModifyDate, string MerchandiseID, decimal OldPrice, decimal NewPrice, string Memo, string Staff, string OperatorName, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 9");
+            // 保存调价单的同时把商品的零售价改为新价格
+            try
+            {
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
+                    "begin; insert into 商品调价单 (调价单编号, 调价日期, 商品内码, 原价格, 新价格, 备注, 经手人, 操作员) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7); " +
+                    "update 商品信息 set 零售价 = @p4 where 商品内码 = @p2; commit;",
+                    BillID, ModifyDate, MerchandiseID, OldPrice, NewPrice, Memo, Staff, OperatorName);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool UpdateModifyPriceBill(string BillID, DateTime ModifyDate, string MerchandiseID, decimal OldPrice, decimal NewPrice, string Memo, string Staff, string OperatorName, ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 9");
+            try
+            {
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
+                    "begin; update 商品调价单 set 调价日期 = @p1, 商品内码 = @p2, 原价格 = @p3, 新价格 = @p4, 备注 = @p5, 经手人 = @p6, 操作员 = @p7 where 调价单编号 = @p0; " +
+                    "update 商品信息 set 零售价 = @p4 where 商品内码 = @p2; commit;",
+                    BillID, ModifyDate, MerchandiseID, OldPrice, NewPrice, Memo, Staff, OperatorName);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 商品调价单列表（Form商品调价）：调价单编号, 调价日期, 商品内码, 商品名称, 原价格, 新价格, 备注, 经手人, 操作员。
+        /// </summary>
+        public bool LoadModifyPriceBillList(ref DataSet DS, ref string ErrorMessage)
+        {
+            try
+            {
+                DS = ClassDataBase.Query(ClassStaticData.LocalConnectionString,
+                    "select b.调价单编号, b.调价日期, b.商品内码, ifnull(m.商品名称, '') as 商品名称, b.原价格, b.新价格, b.备注, b.经手人, b.操作员 " +
+                    "from 商品调价单 b left join 商品信息 m on m.商品内码 = b.商品内码 order by b.调价日期, b.调价单编号");
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
         #endregion
     }

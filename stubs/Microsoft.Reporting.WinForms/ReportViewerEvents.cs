@@ -1,6 +1,6 @@
 // Stand-in for the Microsoft.Reporting.WinForms event types that the code wires on ReportViewer (Back,
-// Drillthrough). The report renderer is not served (see DESIGN.md); the stand-in viewer has no report
-// links to drill into and so no way back: it never raises these events.
+// Drillthrough). The report renderer is not served (see DESIGN.md); the stand-in viewer raises
+// Drillthrough when a data row is double-clicked, and has no way back: it never raises Back.
 using System;
 
 namespace Microsoft.Reporting.WinForms

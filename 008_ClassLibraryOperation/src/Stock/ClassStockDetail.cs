@@ -35,7 +35,19 @@ namespace ClassLibraryOperation.Stock
 
         public bool Load(ref string ErrorMessage)
         {
-            throw new NotImplementedException("issue 6");
+            // issue 9 用到的最小实现（issue 6 负责本成员）
+            try
+            {
+                stockDetailListDS = ClassLibraryData.ClassDataBase.Query(ClassLibraryData.ClassStaticData.LocalConnectionString,
+                    "select * from 进货单明细 where 进货单编号 = @p0 order by 单内序号", StockID);
+                rowCount = stockDetailListDS.Tables[0].Rows.Count;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message + "\n";
+                return false;
+            }
         }
 
         public bool Add(int Number, string MerchandiseID, string MerchandiseName, string Unit, decimal Price, decimal Amount, decimal Money, string Warehouse, string SerialNumbers, string DateOfExpiry, ref string ErrorMessage)
