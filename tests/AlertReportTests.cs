@@ -296,5 +296,33 @@ namespace Tests
                 Start.Quit(main);
             });
         }
+
+        [Fact]
+        public void TheToolbarAlertChecksFollowStockAndExpiryAndNeverThrow()
+        {
+            UI.Run(() =>
+            {
+                string id = Start.NewMerchantID();
+                FormMain main = Start.Login(id, paid: true);
+                string c = Setup(id);
+                bool alert = false, deadline = false;
+                string error = "";
+                Purchase(c, "JH1", DateTime.Now, "总仓", 3);
+                ClassDataBase.Execute(c, "insert into 商品仓库预警 (商品内码, 仓库, 预警数量) values (1, '总仓', 3); update 商品信息 set 是否预警过期 = '是'");
+                Assert.True(ClassStaticData.MerchandiseInfo.CheckIsHaveMerchandiseAlert(ref alert, ref error));
+                Assert.False(alert); // stock equal to the minimum is no shortage
+                Assert.True(ClassStaticData.MerchandiseInfo.CheckIsHaveMerchandiseDeadlineAlert(ref deadline, ref error));
+                Assert.False(deadline);
+
+                ClassDataBase.Execute(c, "update 进货单明细 set 到期日期 = @p0", DateTime.Today);
+                Assert.True(ClassStaticData.MerchandiseInfo.CheckIsHaveMerchandiseDeadlineAlert(ref deadline, ref error));
+                Assert.True(deadline);
+
+                ClassDataBase.Execute(c, "drop table 库存明细账");
+                Assert.False(ClassStaticData.MerchandiseInfo.CheckIsHaveMerchandiseAlert(ref alert, ref error));
+                Assert.Contains("库存明细账", error);
+                Start.Quit(main);
+            });
+        }
     }
 }
