@@ -38,6 +38,9 @@ namespace Tests
             UI.Run(() =>
             {
                 string id = Start.NewMerchantID();
+                // The reminder rule counts whole minutes: keep the test inside one minute.
+                if (DateTime.Now.Second > 45)
+                    System.Threading.Thread.Sleep((61 - DateTime.Now.Second) * 1000);
                 DateTime n = DateTime.Now.AddMinutes(1);
                 DateTime now = new DateTime(n.Year, n.Month, n.Day, n.Hour, n.Minute, 0);
                 string insert = "insert into 记事 (时间, 记事员工, 记事内容, 提醒类型, 提醒时间, 处理状态) values (@p0, '管理员', @p1, '提醒', @p0, '尚未提醒')";
