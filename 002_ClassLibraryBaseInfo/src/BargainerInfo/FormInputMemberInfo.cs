@@ -372,7 +372,19 @@ namespace ClassLibraryBaseInfo.BargainerInfo
         private bool InsertBargainerInfo(ref string ErrorMessage)
         {
             bool Result = false;
+            Result = ClassStaticData.Bargainer.AddMember(textBoxMemberID.Text.Trim(), textBoxName.Text.Trim(), SexText(),
+                dateTimePickerJoinDate.Value.ToString("yyyy-MM-dd"), textBoxID.Text.Trim(), textBoxTel.Text.Trim(),
+                dateTimePickerBirthday.Value.ToString("yyyy-MM-dd"), textBoxEmail.Text.Trim(), textBoxAddress.Text.Trim(),
+                textBoxPostCode.Text.Trim(), textBoxQQ.Text.Trim(), textBoxMSN.Text.Trim(), ref ErrorMessage);
             return Result;
+        }
+
+        /// <summary>
+        /// 性别存“男”、“女”，尚未选择时为空。
+        /// </summary>
+        private string SexText()
+        {
+            return comboBoxSex.SelectedIndex > 0 ? comboBoxSex.Text : "";
         }
 
         /// <summary>
@@ -396,6 +408,14 @@ namespace ClassLibraryBaseInfo.BargainerInfo
         private bool UpdateBargainerInfo(ref string ErrorMessage)
         {
             bool Result = false;
+            Result = ClassStaticData.Bargainer.UpdateMember(OperatingBargainerName, textBoxMemberID.Text.Trim(), textBoxName.Text.Trim(), SexText(),
+                dateTimePickerJoinDate.Value.ToString("yyyy-MM-dd"), textBoxID.Text.Trim(), textBoxTel.Text.Trim(),
+                dateTimePickerBirthday.Value.ToString("yyyy-MM-dd"), textBoxEmail.Text.Trim(), textBoxAddress.Text.Trim(),
+                textBoxPostCode.Text.Trim(), textBoxQQ.Text.Trim(), textBoxMSN.Text.Trim(), ref ErrorMessage);
+            if (Result)
+            {
+                OperatingBargainerName = textBoxMemberID.Text.Trim();
+            }
             return Result;
         }
 
