@@ -40,21 +40,17 @@ namespace ClassLibraryBaseInfo.BargainerInfo
 
         private void InitializeComponent()
         {
-            TableLayoutPanel table = new TableLayoutPanel();
-            table.Dock = DockStyle.Fill;
-            table.ColumnCount = 2;
-            table.Padding = new Padding(8);
-            textBoxBargainerName = AddRow(table, "往来单位名称", new TextBox());
-            comboBoxType = AddRow(table, "类型", new ComboBox());
+            textBoxBargainerName = AddRow("往来单位名称", new TextBox());
+            comboBoxType = AddRow("类型", new ComboBox());
             comboBoxType.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBoxType.Items.AddRange(new object[] { "客户", "供货商", "资金往来单位" });
-            textBoxAidCode = AddRow(table, "助记码", new TextBox());
-            textBoxLinkman = AddRow(table, "负责人", new TextBox());
-            textBoxTel = AddRow(table, "联系电话", new TextBox());
-            textBoxAddress = AddRow(table, "地址", new TextBox());
-            comboBoxBuyerLevel = AddRow(table, "客户等级", new ComboBox());
+            textBoxAidCode = AddRow("助记码", new TextBox());
+            textBoxLinkman = AddRow("负责人", new TextBox());
+            textBoxTel = AddRow("联系电话", new TextBox());
+            textBoxAddress = AddRow("地址", new TextBox());
+            comboBoxBuyerLevel = AddRow("客户等级", new ComboBox());
             comboBoxBuyerLevel.DropDownStyle = ComboBoxStyle.DropDownList;
-            textBoxMemo = AddRow(table, "说明", new TextBox());
+            textBoxMemo = AddRow("说明", new TextBox());
 
             buttonSave = new Button();
             buttonSave.Name = "buttonSave";
@@ -64,16 +60,11 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             buttonCancel.Name = "buttonCancel";
             buttonCancel.Text = "取消&C";
             buttonCancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Dock = DockStyle.Bottom;
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Height = 36;
-            buttons.Controls.Add(buttonCancel);
-            buttons.Controls.Add(buttonSave);
-
-            this.ClientSize = new Size(420, 300);
-            this.Controls.Add(table);
-            this.Controls.Add(buttons);
+            buttonSave.SetBounds(234, RowTop + 6, 80, 26);
+            buttonCancel.SetBounds(320, RowTop + 6, 80, 26);
+            this.Controls.Add(buttonSave);
+            this.Controls.Add(buttonCancel);
+            this.ClientSize = new Size(416, RowTop + 44);
             this.CancelButton = buttonCancel;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -83,15 +74,17 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             this.Load += FormInputBargainerInfo_Load;
         }
 
-        private T AddRow<T>(TableLayoutPanel table, string label, T control) where T : Control
+        private int RowTop = 12;
+
+        private T AddRow<T>(string label, T control) where T : Control
         {
             Label l = new Label();
             l.Text = label;
-            l.AutoSize = true;
-            l.Anchor = AnchorStyles.Left;
-            control.Width = 260;
-            table.Controls.Add(l);
-            table.Controls.Add(control);
+            l.SetBounds(12, RowTop + 3, 110, 20);
+            control.SetBounds(130, RowTop, 270, 21);
+            this.Controls.Add(l);
+            this.Controls.Add(control);
+            RowTop += 30;
             return control;
         }
 

@@ -56,7 +56,7 @@ namespace ClassLibraryBaseInfo.Member
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Load += FormMemberFunctionSetup_Load;
         }
 

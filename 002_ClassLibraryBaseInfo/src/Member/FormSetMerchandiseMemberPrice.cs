@@ -66,7 +66,7 @@ namespace ClassLibraryBaseInfo.Member
             this.ClientSize = new Size(760, 460);
             this.Controls.Add(dataGridViewList);
             this.Controls.Add(panel);
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Load += FormSetMerchandiseMemberPrice_Load;
         }
 
