@@ -28,7 +28,7 @@ namespace Tests
             ClassDataBase.Execute(conn, "insert into 商品信息 (商品名称, 商品编号, 计量单位, 参考进价) values ('商品甲', 'A001', '个', 5)");
             ClassDataBase.Execute(conn, "insert into 商品信息 (商品名称, 商品编号, 计量单位, 参考进价) values ('商品乙', 'B001', '件', 8)");
             ClassDataBase.Execute(conn, "insert into 仓库信息 (仓库名称) values ('总仓库')");
-            ClassDataBase.Execute(conn, "insert into 往来单位 (往来单位名称) values ('供货商甲')");
+            ClassDataBase.Execute(conn, "insert into 往来单位 (往来单位名称, 类型) values ('供货商甲', '供货商')");
             ClassDataBase.Execute(conn, "insert into 资金账户 (账户名称) values ('现金')");
         }
 

@@ -86,7 +86,17 @@ namespace Tests
                     // Run the handler after this tick, so that the timer answers a window the handler opens in turn.
                     Action<Form> handler = expected.Dequeue().Value;
                     running++;
-                    f.BeginInvoke((Action)(() => { try { handler(f); } finally { running--; } }));
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        try { handler(f); }
+                        catch (Exception ex)
+                        {
+                            // A failed handler closes its window, so that the test ends and reports it.
+                            Unexpected.Add("handler failed: " + ex.Message);
+                            if (f.Modal) f.DialogResult = DialogResult.Cancel; else f.Close();
+                        }
+                        finally { running--; }
+                    }));
                     return;
                 }
             }
