@@ -20,6 +20,7 @@ namespace Tests
         private static readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> expected = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         public static readonly List<string> Messages = new List<string>();
         public static readonly List<string> Unexpected = new List<string>();
+        private static int running;
 
         static UI()
         {
@@ -47,6 +48,7 @@ namespace Tests
                         if (error == null && Unexpected.Count > 0)
                             error = new Exception("unexpected message: " + string.Join(" / ", Unexpected));
                         expected.Clear();
+                        running = 0;
                         Messages.Clear();
                         Unexpected.Clear();
                         foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
@@ -81,7 +83,10 @@ namespace Tests
                 }
                 if (expected.Count > 0 && expected.Peek().Key(f))
                 {
-                    expected.Dequeue().Value(f);
+                    // Run the handler after this tick, so that the timer answers a window the handler opens in turn.
+                    Action<Form> handler = expected.Dequeue().Value;
+                    running++;
+                    f.BeginInvoke((Action)(() => { try { handler(f); } finally { running--; } }));
                     return;
                 }
             }
@@ -109,7 +114,7 @@ namespace Tests
         public static void WaitAnswered()
         {
             DateTime end = DateTime.Now.AddSeconds(20);
-            while (expected.Count > 0 && DateTime.Now < end)
+            while ((expected.Count > 0 || running > 0) && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);

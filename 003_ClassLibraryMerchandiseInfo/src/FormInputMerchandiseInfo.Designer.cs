@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 
 namespace ClassLibraryMerchandiseInfo
 {
@@ -41,7 +42,28 @@ namespace ClassLibraryMerchandiseInfo
         /// </summary>
         private void generateAidCode()
         {
-            throw new NotImplementedException("issue 3");
+            textBoxAidCode.Text = generateAidCode(textBoxMerchandiseCode.Text, textBoxMerchandiseName.Text, AttributeText(comboBoxSpecification), AttributeText(comboBoxModel),
+                AttributeText(comboBoxSize), AttributeText(comboBoxColor), AttributeText(comboBoxBand), AttributeText(comboBoxVendor));
+        }
+
+        /// <summary>
+        /// 助记码自动生成：离开商品编号、商品名称或某项属性时重新生成（多行修改时各商品的助记码在保存时生成）。
+        /// </summary>
+        private void AidCodeItem_Leave(object sender, EventArgs e)
+        {
+            if (this.Function != "多行修改")
+            {
+                generateAidCode();
+            }
+        }
+
+        /// <summary>
+        /// 属性下拉框的文字，提示项为空串。
+        /// </summary>
+        private string AttributeText(ComboBox comboBox)
+        {
+            string text = comboBox.Text.Trim();
+            return text.StartsWith("- ") && text.EndsWith(" -") ? "" : text;
         }
 
         /// <summary>
@@ -49,7 +71,53 @@ namespace ClassLibraryMerchandiseInfo
         /// </summary>
         private string generateAidCode(string merchandiseCode, string merchandiseName, string specification, string model, string size, string color, string band, string vendor)
         {
-            throw new NotImplementedException("issue 3");
+            string aidCode = "";
+            foreach (string item in new string[] { merchandiseCode, merchandiseName, specification, model, size, color, band, vendor })
+            {
+                string initials = GetPinyinInitials(item.Trim());
+                if (initials != "")
+                {
+                    aidCode += (aidCode == "" ? "" : " ") + initials;
+                }
+            }
+            return aidCode;
+        }
+
+        /// <summary>
+        /// 汉字取拼音首字母（按 GB2312 一级汉字的编码区间），字母和数字照抄（字母大写），其他字符不要。
+        /// </summary>
+        private static string GetPinyinInitials(string text)
+        {
+            int[] areaStart = { 45217, 45253, 45761, 46318, 46826, 47010, 47297, 47614, 48119, 49062, 49324, 49896, 50371, 50614, 50622, 50906, 51387, 51446, 52218, 52698, 52980, 53689, 54481, 55290 };
+            string letters = "ABCDEFGHJKLMNOPQRSTWXYZ";
+            System.Text.Encoding gb2312 = System.Text.Encoding.GetEncoding("GB2312");
+            System.Text.StringBuilder initials = new System.Text.StringBuilder();
+            foreach (char c in text)
+            {
+                if (c < 128)
+                {
+                    if (char.IsLetterOrDigit(c))
+                    {
+                        initials.Append(char.ToUpper(c));
+                    }
+                    continue;
+                }
+                byte[] bytes = gb2312.GetBytes(c.ToString());
+                if (bytes.Length != 2)
+                {
+                    continue;
+                }
+                int code = bytes[0] * 256 + bytes[1];
+                for (int i = 0; i < letters.Length; i++)
+                {
+                    if (code >= areaStart[i] && code < areaStart[i + 1])
+                    {
+                        initials.Append(letters[i]);
+                        break;
+                    }
+                }
+            }
+            return initials.ToString();
         }
 
         /// <summary>
@@ -57,15 +125,33 @@ namespace ClassLibraryMerchandiseInfo
         /// </summary>
         private bool PLUValid(string merchandiseCode, string merchandiseName, string PLU, ref string message)
         {
-            throw new NotImplementedException("issue 3");
+            foreach (System.Data.DataRow row in ClassLibraryData.ClassStaticData.MerchandiseInfo.MerchandiseListDS.Tables[0].Rows)
+            {
+                if (row["是否称重"].ToString() == "是" && row["PLU"].ToString().Trim() == PLU
+                    && !(row["商品编号"].ToString() == merchandiseCode && row["商品名称"].ToString() == merchandiseName))
+                {
+                    message += "“称重商品编号（PLU）”" + PLU + "已经被商品“" + row["商品名称"].ToString() + "”使用。";
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>
-        /// 取得一个未使用的称重商品编号（PLU），位数为 length。
+        /// 取得一个未使用的称重商品编号（PLU），位数为 length：已用的最大编号加一，前面补零。
         /// </summary>
         private string GetNewPLU(int length)
         {
-            throw new NotImplementedException("issue 3");
+            long max = 0;
+            foreach (System.Data.DataRow row in ClassLibraryData.ClassStaticData.MerchandiseInfo.MerchandiseListDS.Tables[0].Rows)
+            {
+                long plu;
+                if (row["是否称重"].ToString() == "是" && long.TryParse(row["PLU"].ToString().Trim(), out plu) && plu > max)
+                {
+                    max = plu;
+                }
+            }
+            return (max + 1).ToString().PadLeft(length, '0');
         }
 
         #endregion
@@ -222,6 +308,7 @@ namespace ClassLibraryMerchandiseInfo
             // 
             this.textBoxMerchandiseName.Location = new System.Drawing.Point(84, 20);
             this.textBoxMerchandiseName.Name = "textBoxMerchandiseName";
+            this.textBoxMerchandiseName.Leave += new System.EventHandler(this.AidCodeItem_Leave);
             this.textBoxMerchandiseName.Size = new System.Drawing.Size(330, 21);
             this.textBoxMerchandiseName.TabIndex = 1;
             this.textBoxMerchandiseName.TextChanged += new System.EventHandler(this.textBoxShortName_TextChanged);
@@ -261,6 +348,7 @@ namespace ClassLibraryMerchandiseInfo
             // 
             this.textBoxMerchandiseCode.Location = new System.Drawing.Point(84, 46);
             this.textBoxMerchandiseCode.Name = "textBoxMerchandiseCode";
+            this.textBoxMerchandiseCode.Leave += new System.EventHandler(this.AidCodeItem_Leave);
             this.textBoxMerchandiseCode.Size = new System.Drawing.Size(330, 21);
             this.textBoxMerchandiseCode.TabIndex = 5;
             this.textBoxMerchandiseCode.TextChanged += new System.EventHandler(this.textBoxMerchandiseCode_TextChanged);
@@ -437,6 +525,7 @@ namespace ClassLibraryMerchandiseInfo
             // 
             this.comboBoxSize.Location = new System.Drawing.Point(384, 14);
             this.comboBoxSize.Name = "comboBoxSize";
+            this.comboBoxSize.Leave += new System.EventHandler(this.AidCodeItem_Leave);
             this.comboBoxSize.Size = new System.Drawing.Size(200, 20);
             this.comboBoxSize.TabIndex = 4;
             this.comboBoxSize.TextChanged += new System.EventHandler(this.comboBoxUnit_TextChanged);
@@ -464,6 +553,7 @@ namespace ClassLibraryMerchandiseInfo
             // 
             this.comboBoxColor.Location = new System.Drawing.Point(72, 46);
             this.comboBoxColor.Name = "comboBoxColor";
+            this.comboBoxColor.Leave += new System.EventHandler(this.AidCodeItem_Leave);
             this.comboBoxColor.Size = new System.Drawing.Size(200, 20);
             this.comboBoxColor.TabIndex = 7;
             this.comboBoxColor.TextChanged += new System.EventHandler(this.comboBoxUnit_TextChanged);
@@ -491,6 +581,7 @@ namespace ClassLibraryMerchandiseInfo
             // 
             this.comboBoxSpecification.Location = new System.Drawing.Point(384, 46);
             this.comboBoxSpecification.Name = "comboBoxSpecification";
+            this.comboBoxSpecification.Leave += new System.EventHandler(this.AidCodeItem_Leave);
             this.comboBoxSpecification.Size = new System.Drawing.Size(200, 20);
             this.comboBoxSpecification.TabIndex = 10;
             this.comboBoxSpecification.TextChanged += new System.EventHandler(this.comboBoxUnit_TextChanged);
@@ -518,6 +609,7 @@ namespace ClassLibraryMerchandiseInfo
             // 
             this.comboBoxModel.Location = new System.Drawing.Point(72, 78);
             this.comboBoxModel.Name = "comboBoxModel";
+            this.comboBoxModel.Leave += new System.EventHandler(this.AidCodeItem_Leave);
             this.comboBoxModel.Size = new System.Drawing.Size(200, 20);
             this.comboBoxModel.TabIndex = 13;
             this.comboBoxModel.TextChanged += new System.EventHandler(this.comboBoxUnit_TextChanged);
@@ -545,6 +637,7 @@ namespace ClassLibraryMerchandiseInfo
             // 
             this.comboBoxVendor.Location = new System.Drawing.Point(384, 78);
             this.comboBoxVendor.Name = "comboBoxVendor";
+            this.comboBoxVendor.Leave += new System.EventHandler(this.AidCodeItem_Leave);
             this.comboBoxVendor.Size = new System.Drawing.Size(200, 20);
             this.comboBoxVendor.TabIndex = 16;
             this.comboBoxVendor.TextChanged += new System.EventHandler(this.comboBoxUnit_TextChanged);
@@ -572,6 +665,7 @@ namespace ClassLibraryMerchandiseInfo
             // 
             this.comboBoxBand.Location = new System.Drawing.Point(72, 110);
             this.comboBoxBand.Name = "comboBoxBand";
+            this.comboBoxBand.Leave += new System.EventHandler(this.AidCodeItem_Leave);
             this.comboBoxBand.Size = new System.Drawing.Size(200, 20);
             this.comboBoxBand.TabIndex = 19;
             this.comboBoxBand.TextChanged += new System.EventHandler(this.comboBoxUnit_TextChanged);

@@ -2,25 +2,25 @@ namespace ClassLibraryMerchandiseInfo
 {
     /// <summary>
     /// 商品尺码：主窗体以 () 打开管理；商品录入窗体以 (当前值) 打开选择，选中后 isChoosedNew 为 true，
-    /// 所选名称在 ChoosedSizeName。列表和按钮由 issue 3 完成。
+    /// 所选名称在 ChoosedSizeName。
     /// </summary>
-    public class FormMerchandiseSizeInfo : WinFormsUI.Docking.DockContent
+    public class FormMerchandiseSizeInfo : FormMerchandiseAttributeInfo
     {
-        public bool isChoosedNew = false;
-        public string ChoosedSizeName = "";
-
-        private string CurrentValue = "";
+        public string ChoosedSizeName
+        {
+            get { return ChoosedName; }
+        }
 
         public FormMerchandiseSizeInfo()
+            : this(null)
         {
-            this.Name = "FormMerchandiseSizeInfo";
-            this.Text = "商品尺码";
         }
 
         public FormMerchandiseSizeInfo(string currentValue)
-            : this()
+            : base(ClassLibraryData.ClassStaticData.MerchandiseSize, currentValue)
         {
-            this.CurrentValue = currentValue;
+            this.Name = "FormMerchandiseSizeInfo";
+            this.Text = "商品尺码";
         }
     }
 }

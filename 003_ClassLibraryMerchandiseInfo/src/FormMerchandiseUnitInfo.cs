@@ -2,25 +2,25 @@ namespace ClassLibraryMerchandiseInfo
 {
     /// <summary>
     /// 商品计量单位：主窗体以 () 打开管理；商品录入窗体以 (当前值) 打开选择，选中后 isChoosedNew 为 true，
-    /// 所选名称在 ChoosedUnitName。列表和按钮由 issue 3 完成。
+    /// 所选名称在 ChoosedUnitName。
     /// </summary>
-    public class FormMerchandiseUnitInfo : WinFormsUI.Docking.DockContent
+    public class FormMerchandiseUnitInfo : FormMerchandiseAttributeInfo
     {
-        public bool isChoosedNew = false;
-        public string ChoosedUnitName = "";
-
-        private string CurrentValue = "";
+        public string ChoosedUnitName
+        {
+            get { return ChoosedName; }
+        }
 
         public FormMerchandiseUnitInfo()
+            : this(null)
         {
-            this.Name = "FormMerchandiseUnitInfo";
-            this.Text = "商品计量单位";
         }
 
         public FormMerchandiseUnitInfo(string currentValue)
-            : this()
+            : base(ClassLibraryData.ClassStaticData.MerchandiseUnit, currentValue)
         {
-            this.CurrentValue = currentValue;
+            this.Name = "FormMerchandiseUnitInfo";
+            this.Text = "商品计量单位";
         }
     }
 }

@@ -2,25 +2,25 @@ namespace ClassLibraryMerchandiseInfo
 {
     /// <summary>
     /// 生产厂商：主窗体以 () 打开管理；商品录入窗体以 (当前值) 打开选择，选中后 isChoosedNew 为 true，
-    /// 所选名称在 ChoosedVendorName。列表和按钮由 issue 3 完成。
+    /// 所选名称在 ChoosedVendorName。
     /// </summary>
-    public class FormMerchandiseVendorInfo : WinFormsUI.Docking.DockContent
+    public class FormMerchandiseVendorInfo : FormMerchandiseAttributeInfo
     {
-        public bool isChoosedNew = false;
-        public string ChoosedVendorName = "";
-
-        private string CurrentValue = "";
+        public string ChoosedVendorName
+        {
+            get { return ChoosedName; }
+        }
 
         public FormMerchandiseVendorInfo()
+            : this(null)
         {
-            this.Name = "FormMerchandiseVendorInfo";
-            this.Text = "生产厂商";
         }
 
         public FormMerchandiseVendorInfo(string currentValue)
-            : this()
+            : base(ClassLibraryData.ClassStaticData.MerchandiseVendor, currentValue)
         {
-            this.CurrentValue = currentValue;
+            this.Name = "FormMerchandiseVendorInfo";
+            this.Text = "生产厂商";
         }
     }
 }
