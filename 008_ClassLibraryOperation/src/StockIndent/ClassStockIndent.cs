@@ -87,34 +87,32 @@ namespace ClassLibraryOperation.StockIndent
         {
             try
             {
-                using (SqliteConnection conn = ClassDataBase.Open(ClassStaticData.LocalConnectionString))
-                using (SqliteTransaction transaction = conn.BeginTransaction())
+                string conn = ClassStaticData.LocalConnectionString;
+                DataTable indent = ClassDataBase.Query(conn, "select 供货商, 经手人 from 进货订单 where 进货订单编号 = @p0 and 进货单编号 = ''", IndentID).Tables[0];
+                if (indent.Rows.Count == 0)
                 {
-                    string id = NewID(conn, transaction, "JH", "进货单", "进货单编号");
-                    if (Execute(conn, transaction,
-                        "insert into 进货单 (进货单编号, 进货日期, 业务类型, 供货商, 总金额, 付款金额, 结算状态, 货款支出账户, 经手人, 备注) " +
-                        "select @p0, @p1, '进货', 供货商, (select ifnull(sum(订货数量 * 进货单价), 0) from 进货订单明细 where 进货订单编号 = @p2), 0, '', '', 经手人, '由进货订单' || @p2 || '生成' " +
-                        "from 进货订单 where 进货订单编号 = @p2 and 进货单编号 = ''", id, StockDate, IndentID) == 0)
-                    {
-                        ErrorMessage += "进货订单“" + IndentID + "”不存在或已经生成了进货单。\n";
-                        return false;
-                    }
-                    Execute(conn, transaction,
-                        "insert into 进货单明细 (进货单编号, 单内序号, 商品内码, 商品名称, 计量单位, 进货单价, 进货数量, 金额, 仓库, 序列号) " +
-                        "select @p0, 单内序号, 商品内码, 商品名称, 计量单位, 进货单价, 订货数量, 订货数量 * 进货单价, 仓库, '' from 进货订单明细 where 进货订单编号 = @p1",
-                        id, IndentID);
-                    Execute(conn, transaction,
-                        "insert into 库存明细账 (日期, 单据类型, 单据编号, 单内序号, 商品内码, 仓库, 数量, 金额) " +
-                        "select @p1, '进货入库', @p0, 单内序号, 商品内码, 仓库, 进货数量, 金额 from 进货单明细 where 进货单编号 = @p0",
-                        id, StockDate);
-                    Execute(conn, transaction,
-                        "insert into 往来账目 (往来单位名称, 日期, 账目类型, 单据类型, 单据编号, 金额) " +
-                        "select 供货商, 进货日期, '应付', '进货单', 进货单编号, 总金额 - 付款金额 from 进货单 where 进货单编号 = @p0",
-                        id);
-                    Execute(conn, transaction, "update 进货订单 set 进货单编号 = @p0 where 进货订单编号 = @p1", id, IndentID);
-                    transaction.Commit();
-                    StockID = id;
+                    ErrorMessage += "进货订单“" + IndentID + "”不存在或已经生成了进货单。\n";
+                    return false;
                 }
+                DataTable lines = ClassDataBase.Query(conn, "select * from 进货订单明细 where 进货订单编号 = @p0 order by 单内序号", IndentID).Tables[0];
+                decimal total = 0;
+                foreach (DataRow line in lines.Rows)
+                    total += Convert.ToDecimal(line["订货数量"]) * Convert.ToDecimal(line["进货单价"]);
+                // 进货单、进货单明细及其库存和往来记录按进货单本身的规则写入
+                string id = ClassStaticData.Stock.GetNewStockID("", ref ErrorMessage);
+                if (id == "" || !ClassStaticData.Stock.Add(id, StockDate, "进货", indent.Rows[0]["供货商"].ToString(), total, "", 0, "", indent.Rows[0]["经手人"].ToString(), "由进货订单" + IndentID + "生成", ref ErrorMessage))
+                    return false;
+                ClassLibraryOperation.Stock.ClassStockDetail detail = new ClassLibraryOperation.Stock.ClassStockDetail(id);
+                foreach (DataRow line in lines.Rows)
+                {
+                    decimal amount = Convert.ToDecimal(line["订货数量"]);
+                    decimal price = Convert.ToDecimal(line["进货单价"]);
+                    if (!detail.Add(Convert.ToInt32(line["单内序号"]), line["商品内码"].ToString(), line["商品名称"].ToString(), line["计量单位"].ToString(),
+                        price, amount, amount * price, line["仓库"].ToString(), "", "", ref ErrorMessage))
+                        return false;
+                }
+                ClassDataBase.Execute(conn, "update 进货订单 set 进货单编号 = @p0 where 进货订单编号 = @p1", id, IndentID);
+                StockID = id;
                 return true;
             }
             catch (Exception ex)
