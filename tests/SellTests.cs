@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using ClassLibraryBaseInfo.MerchandiseInfo;
 using ClassLibraryData;
 using ClassLibraryMerchandiseOperation.Sell;
 using Xunit;
@@ -9,29 +11,126 @@ namespace Tests
 {
     public class SellTests
     {
-        // A sale as the data holds it (the sale form enters no lines): header, lines (product, price, quantity) and the products.
-        private static void PutSale(string conn, string id, string category, decimal total, params (int product, decimal price, decimal quantity, decimal lowest)[] lines)
+        // The warehouse 总仓 and, in the category 01, the products a sale draws on: 商品<i> with code A<i>, aid code KL<i>, its retail and lowest price, cost 5.
+        private static void PutProducts(string conn, params (decimal price, decimal lowest)[] products)
         {
-            ClassDataBase.Execute(conn, "insert into 销售单 (销售单编号, 销售日期, 业务类型, 客户, 总金额, 收款金额) values (@p0, @p1, @p2, '客户甲', @p3, @p3)", id, DateTime.Now, category, total);
-            for (int i = 0; i < lines.Length; i++)
-            {
-                var l = lines[i];
-                ClassDataBase.Execute(conn, "insert into 商品信息 (商品内码, 商品名称, 零售价, 最低售价, 参考进价) values (@p0, @p1, @p2, @p3, 5)", l.product, "商品" + l.product, l.price, l.lowest);
-                ClassDataBase.Execute(conn, "insert into 销售单明细 (销售单编号, 单内序号, 商品内码, 商品名称, 零售价, 销售单价, 销售数量, 金额, 仓库) values (@p0, @p1, @p2, @p3, @p4, @p4, @p5, @p6, '总仓')",
-                    id, i + 1, l.product, "商品" + l.product, l.price, l.quantity, l.price * l.quantity);
-            }
+            ClassDataBase.Execute(conn, "insert into 仓库信息 (仓库名称) values ('总仓')");
+            ClassDataBase.Execute(conn, "insert into 商品类别 (类别编号, 商品类别) values ('01', '食品')");
+            for (int i = 1; i <= products.Length; i++)
+                ClassDataBase.Execute(conn, "insert into 商品信息 (商品名称, 商品编号, 助记码, 零售价, 最低售价, 参考进价, 商品类别) values (@p0, @p1, @p2, @p3, @p4, 5, '01')",
+                    "商品" + i, "A" + i, "KL" + i, products[i - 1].price, products[i - 1].lowest);
         }
 
-        // 商品管理 › 销售管理 › 销售, then the sale in the list's first row is opened with 修改销售单.
-        private static void OpenFirstSale(WindowsApplicationMain.FormMain main)
+        // 商品管理 › 销售管理 › 销售, then the list's button (the first row selected for 修改销售单); the sale window's work runs from its own message loop.
+        private static void OpenSale(WindowsApplicationMain.FormMain main, string button, Action<FormInputSell> work)
         {
             Assert.True(main.商品销售ToolStripMenuItem.Enabled);
             main.商品销售ToolStripMenuItem.PerformClick();
             FormSell list = main.MdiChildren.OfType<FormSell>().Single();
             DataGridView grid = UI.Get<DataGridView>(list, "dataGridViewSell");
-            grid.CurrentCell = grid.Rows[0].Cells[0];
-            UI.Click(list, "buttonModify");
+            if (grid.RowCount > 0)
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+            UI.When<FormInputSell>(f => f.BeginInvoke((Action)(() => work(f))));
+            UI.Click(list, button);
             UI.WaitAnswered();
+        }
+
+        // A line as a user types it: the product (looked up when its box is left), the quantity, then 添加商品.
+        private static void AddLine(FormInputSell f, string product, string quantity)
+        {
+            TextBox box = UI.Get<TextBox>(f, "textBoxMerchandise");
+            box.Focus();
+            box.Text = product;
+            UI.Get<TextBox>(f, "textBoxQuantity").Focus();
+            UI.Type(f, "textBoxQuantity", quantity);
+            UI.Click(f, "buttonAddDetail");
+        }
+
+        [Fact]
+        public void NewSaleOfTwoLinesTakesTheStockOutAndSetsTheTotal()
+        {
+            UI.Run(() =>
+            {
+                string id = Start.NewMerchantID(), conn = Start.ConnectionString(id);
+                var main = Start.Login(id, paid: true);
+                PutProducts(conn, (3, 0), (5, 0));
+                ClassDataBase.Execute(conn, "insert into 库存明细账 (日期, 单据类型, 单据编号, 商品内码, 仓库, 数量, 金额) values (@p0, '进货入库', 'JH1', 1, '总仓', 10, 20)", DateTime.Now);
+                string total = "";
+                OpenSale(main, "buttonNewSell", f =>
+                {
+                    UI.Answer(DialogResult.OK);
+                    UI.Click(f, "buttonAddDetail");
+                    AddLine(f, "kl1", "4");
+                    // the second product chosen in the tree picker
+                    UI.When<FormChooseMerchandiseInTree>(p =>
+                    {
+                        typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p, new object[] { EventArgs.Empty }); // as a window manager would
+                        TreeView tree = UI.Get<TreeView>(p, "treeViewMerchandise");
+                        TreeNode node = tree.Nodes[0].Nodes.Find("\\2", true)[0];
+                        node.EnsureVisible();
+                        tree.SelectedNode = node;
+                        UI.Click(p, "buttonOK");
+                    });
+                    UI.Click(f, "buttonChooseMerchandise");
+                    UI.Type(f, "textBoxQuantity", "1");
+                    UI.Click(f, "buttonAddDetail");
+                    total = UI.Get<TextBox>(f, "textBoxMoney").Text;
+                    UI.Click(f, "buttonSave");
+                });
+
+                Assert.Equal("", string.Join("/", UI.Unexpected));
+                Assert.Contains("请输入或选择商品。", UI.Messages[0]);
+                Assert.Contains("“数量”必须为大于零的数字。", UI.Messages[0]);
+                Assert.Equal("17.00", total);
+                Assert.Equal(17m, Number(conn, "select 总金额 from 销售单"));
+                Assert.Equal(17m, Number(conn, "select 收款金额 from 销售单"));
+                Assert.Equal(2m, Number(conn, "select count(*) from 销售单明细 where 销售单编号 like 'XS%'"));
+                // 4 out of 10 at the average cost 2, and 1 out of a product never bought, at its reference cost
+                Assert.Equal(6m, Number(conn, "select sum(数量) from 库存明细账 where 商品内码 = 1"));
+                Assert.Equal(-8m, Number(conn, "select 金额 from 库存明细账 where 单据类型 = '销售出库' and 商品内码 = 1"));
+                Assert.Equal(-1m, Number(conn, "select 数量 from 库存明细账 where 单据类型 = '销售出库' and 商品内码 = 2"));
+                Start.Quit(main);
+            });
+        }
+
+        [Fact]
+        public void CancelRestoresTheLinesAndRemovesANewSale()
+        {
+            UI.Run(() =>
+            {
+                string id = Start.NewMerchantID(), conn = Start.ConnectionString(id);
+                var main = Start.Login(id, paid: true);
+                PutProducts(conn, (10, 0), (40, 0));
+                OpenSale(main, "buttonNewSell", f => { AddLine(f, "A1", "2"); UI.Click(f, "buttonSave"); });
+
+                // an existing sale: discounted, its line deleted, another added, then cancelled
+                OpenSale(main, "buttonModify", f =>
+                {
+                    UI.When<FormDiscount>(d => { UI.Type(d, "textBoxTargetMoney", "15"); UI.Click(d, "buttonOK"); });
+                    UI.Click(f, "buttonDiscount");
+                    UI.Answer(DialogResult.Yes);
+                    UI.Click(f, "buttonDeleteDetail");
+                    AddLine(f, "A2", "1");
+                    UI.Answer(DialogResult.Yes);
+                    UI.Click(f, "buttonCancel");
+                });
+                Assert.Equal(10m, Number(conn, "select 销售单价 from 销售单明细 where 商品内码 = 1"));
+                Assert.Equal(1m, Number(conn, "select count(*) from 销售单明细"));
+                Assert.Equal(20m, Number(conn, "select 总金额 from 销售单"));
+                Assert.Equal(-2m, Number(conn, "select sum(数量) from 库存明细账"));
+
+                // a new sale cancelled after its first line is gone with its line and stock movement
+                OpenSale(main, "buttonNewSell", f =>
+                {
+                    AddLine(f, "A2", "3");
+                    UI.Answer(DialogResult.Yes);
+                    UI.Click(f, "buttonCancel");
+                });
+                Assert.Equal(1m, Number(conn, "select count(*) from 销售单"));
+                Assert.Equal(1m, Number(conn, "select count(*) from 往来账目"));
+                Assert.Equal(-2m, Number(conn, "select sum(数量) from 库存明细账"));
+                Start.Quit(main);
+            });
         }
 
         private static decimal Number(string conn, string sql, params object[] args)
@@ -46,20 +145,20 @@ namespace Tests
             {
                 string id = Start.NewMerchantID(), conn = Start.ConnectionString(id);
                 var main = Start.Login(id, paid: true);
-                PutSale(conn, "XS001", "销售", 100, (1, 10, 2, 0), (2, 40, 2, 0));
+                PutProducts(conn, (10, 0), (40, 0));
                 ClassDataBase.Execute(conn, "insert into 库存明细账 (日期, 单据类型, 单据编号, 商品内码, 仓库, 数量, 金额) values (@p0, '进货入库', 'JH1', 1, '总仓', 10, 60)", DateTime.Now);
                 string total = "", gathered = "";
-                // The dialog's work runs from its own message loop, so the discount window it opens gets answered.
-                UI.When<FormInputSell>(f => f.BeginInvoke((Action)(() =>
+                OpenSale(main, "buttonNewSell", f =>
                 {
+                    AddLine(f, "A1", "2");
+                    AddLine(f, "A2", "2");
                     UI.When<FormDiscount>(d => { UI.Type(d, "textBoxTargetMoney", "90"); UI.Click(d, "buttonOK"); });
                     UI.Click(f, "buttonDiscount");
                     total = UI.Get<TextBox>(f, "textBoxMoney").Text;
                     gathered = UI.Get<TextBox>(f, "textBoxGatherMoney").Text;
                     UI.Type(f, "textBoxGatherMoney", "50");
                     UI.Click(f, "buttonSave");
-                })));
-                OpenFirstSale(main);
+                });
 
                 Assert.Equal("90.00", total);
                 Assert.Equal("90.00", gathered);
@@ -67,7 +166,7 @@ namespace Tests
                 Assert.Equal(72m, Number(conn, "select 金额 from 销售单明细 where 单内序号 = 2"));
                 Assert.Equal(90m, Number(conn, "select 总金额 from 销售单"));
                 // the customer owes total − gathered
-                Assert.Equal(40m, Number(conn, "select sum(金额) from 往来账目 where 往来单位名称 = '客户甲' and 账目类型 = '应收'"));
+                Assert.Equal(40m, Number(conn, "select sum(金额) from 往来账目 where 往来单位名称 = '一般往来单位' and 账目类型 = '应收'"));
                 // each line is its stock movement: 2 out at the warehouse's average cost 6
                 Assert.Equal(8m, Number(conn, "select sum(数量) from 库存明细账 where 商品内码 = 1 and 仓库 = '总仓'"));
                 Assert.Equal(-12m, Number(conn, "select 金额 from 库存明细账 where 单据类型 = '销售出库' and 商品内码 = 1"));
@@ -82,11 +181,11 @@ namespace Tests
             {
                 string id = Start.NewMerchantID(), conn = Start.ConnectionString(id);
                 var main = Start.Login(id, paid: true);
-                PutSale(conn, "XSTH001", "退货", -10, (1, 10, 1, 9.5m));
+                PutProducts(conn, (10, 9.5m));
                 string refused = "", allowed = "";
-                // The dialog's work runs from its own message loop, so the discount window it opens gets answered.
-                UI.When<FormInputSell>(f => f.BeginInvoke((Action)(() =>
+                OpenSale(main, "buttonNewReturn", f =>
                 {
+                    AddLine(f, "A1", "1");
                     UI.When<FormDiscount>(d => { UI.Type(d, "textBoxTargetMoney", "9"); UI.Click(d, "buttonOK"); });
                     UI.Answer(DialogResult.OK);
                     UI.Click(f, "buttonDiscount");
@@ -100,8 +199,7 @@ namespace Tests
                     UI.Click(f, "buttonDiscount");
                     allowed = UI.Get<TextBox>(f, "textBoxMoney").Text;
                     UI.Click(f, "buttonSave");
-                })));
-                OpenFirstSale(main);
+                });
 
                 Assert.Contains("最低售价为 9.50 元", UI.Messages[0]);
                 Assert.Equal("-10.00", refused);

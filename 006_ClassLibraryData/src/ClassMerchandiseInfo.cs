@@ -147,7 +147,7 @@ namespace ClassLibraryData
         }
 
         /// <summary>
-        /// 按输入的商品编号、条形码、店内码、商品名称或显示名称（不分大小写）找到有效的商品，没有时为 null。
+        /// 按输入的商品编号、条形码、店内码、助记码、商品名称或显示名称（不分大小写）找到有效的商品，没有时为 null。
         /// </summary>
         public DataRow MerchandiseListDecode(string InputString, bool Reload)
         {
@@ -160,7 +160,7 @@ namespace ClassLibraryData
             string text = InputString.Trim().ToUpper();
             if (text == "")
                 return null;
-            foreach (string column in new string[] { "商品编号", "条形码", "店内码", "商品名称" })
+            foreach (string column in new string[] { "商品编号", "条形码", "店内码", "助记码", "商品名称" })
             {
                 foreach (DataRow row in MerchandiseListDS.Tables[0].Rows)
                 {

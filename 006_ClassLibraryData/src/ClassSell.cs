@@ -113,6 +113,27 @@ namespace ClassLibraryData
             }
         }
 
+        /// <summary>
+        /// 删除销售单，连同其明细、库存明细账记录和往来账目。
+        /// </summary>
+        public bool Delete(string SellID, ref string ErrorMessage)
+        {
+            try
+            {
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString, "BEGIN;" +
+                    "delete from 库存明细账 where 单据编号 = @p0 and 单据类型 in ('销售出库', '退货入库');" +
+                    "delete from 销售单明细 where 销售单编号 = @p0;" +
+                    "delete from 往来账目 where 单据类型 = '销售单' and 单据编号 = @p0;" +
+                    "delete from 销售单 where 销售单编号 = @p0;COMMIT;", SellID);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message;
+                return false;
+            }
+        }
+
         // 往来账目：每张销售单一笔应收，金额为总金额 - 收款金额（退货单为负数）
         private void BookReceivable(string SellID, DateTime SellDate, string Customer, decimal Money)
         {

@@ -1,3 +1,5 @@
+using System.Data;
+
 namespace ClassLibraryMerchandiseOperation.Sell
 {
     partial class FormInputSell
@@ -22,6 +24,19 @@ namespace ClassLibraryMerchandiseOperation.Sell
         public int OperatingSellRow = -1;
 
         private string RunningMode = "";//新增，修改
+
+        /// <summary>
+        /// 本窗口中添加、删除或打折过明细时为 true，取消时按备份恢复。
+        /// </summary>
+        private bool DetailModified = false;
+        private DataRow BackupSell;
+        private DataTable BackupSellDetail;
+
+        // 正在录入的商品
+        private string MerchandiseID = "";
+        private string MerchandiseName = "";
+        private string MerchandiseUnit = "";
+        private decimal MerchandiseRetailPrice = 0;
 
         /// <summary>
         /// 新增销售单或退货单。
@@ -92,6 +107,19 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.textBoxGatherMoney = new System.Windows.Forms.TextBox();
             this.labelMemo = new System.Windows.Forms.Label();
             this.textBoxMemo = new System.Windows.Forms.TextBox();
+            this.labelMerchandise = new System.Windows.Forms.Label();
+            this.textBoxMerchandise = new System.Windows.Forms.TextBox();
+            this.buttonChooseMerchandise = new System.Windows.Forms.Button();
+            this.labelWarehouse = new System.Windows.Forms.Label();
+            this.comboBoxWarehouse = new System.Windows.Forms.ComboBox();
+            this.labelQuantity = new System.Windows.Forms.Label();
+            this.textBoxQuantity = new System.Windows.Forms.TextBox();
+            this.labelPrice = new System.Windows.Forms.Label();
+            this.textBoxPrice = new System.Windows.Forms.TextBox();
+            this.labelLineMoney = new System.Windows.Forms.Label();
+            this.textBoxLineMoney = new System.Windows.Forms.TextBox();
+            this.buttonAddDetail = new System.Windows.Forms.Button();
+            this.buttonDeleteDetail = new System.Windows.Forms.Button();
             this.dataGridViewDetail = new System.Windows.Forms.DataGridView();
             this.buttonDiscount = new System.Windows.Forms.Button();
             this.buttonSave = new System.Windows.Forms.Button();
@@ -240,25 +268,133 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.textBoxMemo.Size = new System.Drawing.Size(288, 21);
             this.textBoxMemo.TabIndex = 8;
             // 
+            // labelMerchandise
+            // 
+            this.labelMerchandise.AutoSize = true;
+            this.labelMerchandise.Location = new System.Drawing.Point(12, 115);
+            this.labelMerchandise.Name = "labelMerchandise";
+            this.labelMerchandise.Text = "商品";
+            // 
+            // textBoxMerchandise
+            // 
+            this.textBoxMerchandise.Location = new System.Drawing.Point(46, 112);
+            this.textBoxMerchandise.MaxLength = 200;
+            this.textBoxMerchandise.Name = "textBoxMerchandise";
+            this.textBoxMerchandise.Size = new System.Drawing.Size(170, 21);
+            this.textBoxMerchandise.TabIndex = 9;
+            this.textBoxMerchandise.Leave += new System.EventHandler(this.textBoxMerchandise_Leave);
+            // 
+            // buttonChooseMerchandise
+            // 
+            this.buttonChooseMerchandise.Location = new System.Drawing.Point(218, 111);
+            this.buttonChooseMerchandise.Name = "buttonChooseMerchandise";
+            this.buttonChooseMerchandise.Size = new System.Drawing.Size(28, 23);
+            this.buttonChooseMerchandise.TabIndex = 10;
+            this.buttonChooseMerchandise.Text = "...";
+            this.buttonChooseMerchandise.Click += new System.EventHandler(this.buttonChooseMerchandise_Click);
+            // 
+            // labelWarehouse
+            // 
+            this.labelWarehouse.AutoSize = true;
+            this.labelWarehouse.Location = new System.Drawing.Point(254, 115);
+            this.labelWarehouse.Name = "labelWarehouse";
+            this.labelWarehouse.Text = "仓库";
+            // 
+            // comboBoxWarehouse
+            // 
+            this.comboBoxWarehouse.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxWarehouse.Location = new System.Drawing.Point(288, 112);
+            this.comboBoxWarehouse.Name = "comboBoxWarehouse";
+            this.comboBoxWarehouse.Size = new System.Drawing.Size(120, 20);
+            this.comboBoxWarehouse.TabIndex = 11;
+            // 
+            // labelQuantity
+            // 
+            this.labelQuantity.AutoSize = true;
+            this.labelQuantity.Location = new System.Drawing.Point(416, 115);
+            this.labelQuantity.Name = "labelQuantity";
+            this.labelQuantity.Text = "数量";
+            // 
+            // textBoxQuantity
+            // 
+            this.textBoxQuantity.Location = new System.Drawing.Point(450, 112);
+            this.textBoxQuantity.MaxLength = 21;
+            this.textBoxQuantity.Name = "textBoxQuantity";
+            this.textBoxQuantity.Size = new System.Drawing.Size(60, 21);
+            this.textBoxQuantity.TabIndex = 12;
+            this.textBoxQuantity.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.textBoxQuantity.TextChanged += new System.EventHandler(this.textBoxQuantityOrPrice_TextChanged);
+            // 
+            // labelPrice
+            // 
+            this.labelPrice.AutoSize = true;
+            this.labelPrice.Location = new System.Drawing.Point(518, 115);
+            this.labelPrice.Name = "labelPrice";
+            this.labelPrice.Text = "单价";
+            // 
+            // textBoxPrice
+            // 
+            this.textBoxPrice.Location = new System.Drawing.Point(552, 112);
+            this.textBoxPrice.MaxLength = 21;
+            this.textBoxPrice.Name = "textBoxPrice";
+            this.textBoxPrice.Size = new System.Drawing.Size(70, 21);
+            this.textBoxPrice.TabIndex = 13;
+            this.textBoxPrice.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.textBoxPrice.TextChanged += new System.EventHandler(this.textBoxQuantityOrPrice_TextChanged);
+            // 
+            // labelLineMoney
+            // 
+            this.labelLineMoney.AutoSize = true;
+            this.labelLineMoney.Location = new System.Drawing.Point(630, 115);
+            this.labelLineMoney.Name = "labelLineMoney";
+            this.labelLineMoney.Text = "金额";
+            // 
+            // textBoxLineMoney
+            // 
+            this.textBoxLineMoney.Location = new System.Drawing.Point(664, 112);
+            this.textBoxLineMoney.Name = "textBoxLineMoney";
+            this.textBoxLineMoney.ReadOnly = true;
+            this.textBoxLineMoney.Size = new System.Drawing.Size(84, 21);
+            this.textBoxLineMoney.TabStop = false;
+            this.textBoxLineMoney.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // 
+            // buttonAddDetail
+            // 
+            this.buttonAddDetail.Location = new System.Drawing.Point(12, 142);
+            this.buttonAddDetail.Name = "buttonAddDetail";
+            this.buttonAddDetail.Size = new System.Drawing.Size(110, 27);
+            this.buttonAddDetail.TabIndex = 14;
+            this.buttonAddDetail.Text = "添加商品(&A)";
+            this.buttonAddDetail.Click += new System.EventHandler(this.buttonAddDetail_Click);
+            // 
+            // buttonDeleteDetail
+            // 
+            this.buttonDeleteDetail.Location = new System.Drawing.Point(128, 142);
+            this.buttonDeleteDetail.Name = "buttonDeleteDetail";
+            this.buttonDeleteDetail.Size = new System.Drawing.Size(110, 27);
+            this.buttonDeleteDetail.TabIndex = 15;
+            this.buttonDeleteDetail.Text = "删除商品(&D)";
+            this.buttonDeleteDetail.Click += new System.EventHandler(this.buttonDeleteDetail_Click);
+            // 
             // dataGridViewDetail
             // 
             this.dataGridViewDetail.AllowUserToAddRows = false;
             this.dataGridViewDetail.AllowUserToDeleteRows = false;
             this.dataGridViewDetail.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
-            this.dataGridViewDetail.Location = new System.Drawing.Point(12, 112);
+            this.dataGridViewDetail.Location = new System.Drawing.Point(12, 176);
             this.dataGridViewDetail.MultiSelect = false;
             this.dataGridViewDetail.Name = "dataGridViewDetail";
             this.dataGridViewDetail.ReadOnly = true;
             this.dataGridViewDetail.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.dataGridViewDetail.Size = new System.Drawing.Size(736, 300);
-            this.dataGridViewDetail.TabIndex = 9;
+            this.dataGridViewDetail.Size = new System.Drawing.Size(736, 236);
+            this.dataGridViewDetail.TabIndex = 16;
             // 
             // buttonDiscount
             // 
             this.buttonDiscount.Location = new System.Drawing.Point(12, 425);
             this.buttonDiscount.Name = "buttonDiscount";
             this.buttonDiscount.Size = new System.Drawing.Size(110, 27);
-            this.buttonDiscount.TabIndex = 10;
+            this.buttonDiscount.TabIndex = 17;
             this.buttonDiscount.Text = "整单打折(&T)";
             this.buttonDiscount.Click += new System.EventHandler(this.buttonDiscount_Click);
             // 
@@ -267,7 +403,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.buttonSave.Location = new System.Drawing.Point(518, 425);
             this.buttonSave.Name = "buttonSave";
             this.buttonSave.Size = new System.Drawing.Size(110, 27);
-            this.buttonSave.TabIndex = 11;
+            this.buttonSave.TabIndex = 18;
             this.buttonSave.Text = "保存(&S)";
             this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
             // 
@@ -277,7 +413,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.buttonCancel.Location = new System.Drawing.Point(638, 425);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(110, 27);
-            this.buttonCancel.TabIndex = 12;
+            this.buttonCancel.TabIndex = 19;
             this.buttonCancel.Text = "取消(&C)";
             // 
             // pictureBoxHelp
@@ -286,7 +422,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.pictureBoxHelp.Location = new System.Drawing.Point(724, 10);
             this.pictureBoxHelp.Name = "pictureBoxHelp";
             this.pictureBoxHelp.Size = new System.Drawing.Size(24, 24);
-            this.pictureBoxHelp.TabIndex = 13;
+            this.pictureBoxHelp.TabIndex = 20;
             this.pictureBoxHelp.TabStop = false;
             this.pictureBoxHelp.Click += new System.EventHandler(this.pictureBoxHelp_Click);
             // 
@@ -313,6 +449,19 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.Controls.Add(this.textBoxGatherMoney);
             this.Controls.Add(this.labelMemo);
             this.Controls.Add(this.textBoxMemo);
+            this.Controls.Add(this.labelMerchandise);
+            this.Controls.Add(this.textBoxMerchandise);
+            this.Controls.Add(this.buttonChooseMerchandise);
+            this.Controls.Add(this.labelWarehouse);
+            this.Controls.Add(this.comboBoxWarehouse);
+            this.Controls.Add(this.labelQuantity);
+            this.Controls.Add(this.textBoxQuantity);
+            this.Controls.Add(this.labelPrice);
+            this.Controls.Add(this.textBoxPrice);
+            this.Controls.Add(this.labelLineMoney);
+            this.Controls.Add(this.textBoxLineMoney);
+            this.Controls.Add(this.buttonAddDetail);
+            this.Controls.Add(this.buttonDeleteDetail);
             this.Controls.Add(this.dataGridViewDetail);
             this.Controls.Add(this.buttonDiscount);
             this.Controls.Add(this.buttonSave);
@@ -326,6 +475,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "销售单";
             this.Load += new System.EventHandler(this.FormInputSell_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormInputSell_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewDetail)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxHelp)).EndInit();
             this.ResumeLayout(false);
@@ -352,6 +502,19 @@ namespace ClassLibraryMerchandiseOperation.Sell
         private System.Windows.Forms.TextBox textBoxGatherMoney;
         private System.Windows.Forms.Label labelMemo;
         private System.Windows.Forms.TextBox textBoxMemo;
+        private System.Windows.Forms.Label labelMerchandise;
+        private System.Windows.Forms.TextBox textBoxMerchandise;
+        private System.Windows.Forms.Button buttonChooseMerchandise;
+        private System.Windows.Forms.Label labelWarehouse;
+        private System.Windows.Forms.ComboBox comboBoxWarehouse;
+        private System.Windows.Forms.Label labelQuantity;
+        private System.Windows.Forms.TextBox textBoxQuantity;
+        private System.Windows.Forms.Label labelPrice;
+        private System.Windows.Forms.TextBox textBoxPrice;
+        private System.Windows.Forms.Label labelLineMoney;
+        private System.Windows.Forms.TextBox textBoxLineMoney;
+        private System.Windows.Forms.Button buttonAddDetail;
+        private System.Windows.Forms.Button buttonDeleteDetail;
         private System.Windows.Forms.DataGridView dataGridViewDetail;
         private System.Windows.Forms.Button buttonDiscount;
         private System.Windows.Forms.Button buttonSave;

@@ -36,6 +36,55 @@ namespace ClassLibraryOperation.Sell
             }
         }
 
+        /// <summary>
+        /// 新增一行商品，并记入库存明细账；表头的总金额随之变化。
+        /// </summary>
+        public bool Add(int Number, string MerchandiseID, string MerchandiseName, string Unit, decimal RetailPrice, decimal SellPrice, decimal Amount, decimal Money, string Warehouse, string SerialNumbers, ref string ErrorMessage)
+        {
+            try
+            {
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
+                    "insert into 销售单明细 (销售单编号, 单内序号, 商品内码, 商品名称, 计量单位, 零售价, 销售单价, 销售数量, 金额, 仓库, 序列号) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10)",
+                    SellID, Number, MerchandiseID, MerchandiseName, Unit, RetailPrice, SellPrice, Amount, Money, Warehouse, SerialNumbers);
+                BookStorage(Number);
+                UpdateTotalMoney();
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message;
+                return false;
+            }
+            return Load(ref ErrorMessage);
+        }
+
+        /// <summary>
+        /// 删除一行商品及其库存明细账记录；表头的总金额随之变化。
+        /// </summary>
+        public bool Delete(int Number, ref string ErrorMessage)
+        {
+            try
+            {
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString, "BEGIN;" +
+                    "delete from 销售单明细 where 销售单编号 = @p0 and 单内序号 = @p1;" +
+                    "delete from 库存明细账 where 单据编号 = @p0 and 单内序号 = @p1 and 单据类型 in ('销售出库', '退货入库');COMMIT;", SellID, Number);
+                UpdateTotalMoney();
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage += ex.Message;
+                return false;
+            }
+            return Load(ref ErrorMessage);
+        }
+
+        // 表头的总金额 = 各行金额之和（退货单为负数）；收款金额等于原总金额时随之变化
+        private void UpdateTotalMoney()
+        {
+            string total = "(case when 业务类型 = '退货' then -1 else 1 end) * (select ifnull(sum(金额), 0) from 销售单明细 where 销售单编号 = @p0)";
+            ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
+                "update 销售单 set 收款金额 = case when 收款金额 = 总金额 then " + total + " else 收款金额 end, 总金额 = " + total + " where 销售单编号 = @p0", SellID);
+        }
+
         public bool Update(int Number, string MerchandiseID, string MerchandiseName, string Unit, decimal RetailPrice, decimal SellPrice, decimal Amount, decimal Money, string SerialNumbers, out string ErrorMessage)
         {
             ErrorMessage = "";
