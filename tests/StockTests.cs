@@ -169,6 +169,41 @@ namespace Tests
         }
 
         [Fact]
+        public void TheTreePickersChoiceReachesTheLine()
+        {
+            UI.Run(() =>
+            {
+                Login();
+                FormStock list = OpenList();
+                Bill(f =>
+                {
+                    UI.When<FormInputStockDetail>(d =>
+                    {
+                        UI.When<ClassLibraryBaseInfo.MerchandiseInfo.FormChooseMerchandiseInTree>(t =>
+                        {
+                            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { EventArgs.Empty });
+                            TreeView tree = UI.Get<TreeView>(t, "treeViewMerchandise");
+                            TreeNode node = tree.Nodes.Find("\\2", true)[0];
+                            node.Parent.Expand(); // a user opens the category first: its expanding selects it
+                            tree.SelectedNode = node;
+                            UI.Click(t, "buttonOK");
+                        });
+                        UI.Click(d, "buttonChooseMerchandise");
+                        Assert.Equal("商品乙", Text(d, "textBoxMerchandise"));
+                        UI.Type(d, "textBoxAmount", "3");
+                        UI.Click(d, "buttonOK");
+                    });
+                    UI.Click(f, "buttonNewDetail");
+                    Assert.Equal("24.00", Text(f, "textBoxMoney"));
+                    UI.Answer(DialogResult.Yes);
+                    UI.Click(f, "buttonCancel");
+                });
+                Click(list, "buttonNewStock");
+                Start.Quit(main);
+            });
+        }
+
+        [Fact]
         public void ReturnTakesStockOutAndLowersWhatIsOwed()
         {
             UI.Run(() =>

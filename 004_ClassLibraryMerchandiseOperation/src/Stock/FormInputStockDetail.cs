@@ -233,7 +233,8 @@ namespace ClassLibraryMerchandiseOperation.Stock
         {
             ClassStaticData.ChoosedMerchandiseID = "";
             var f = new ClassLibraryBaseInfo.MerchandiseInfo.FormChooseMerchandiseInTree("", "");
-            if (f.ShowDialog(this) == DialogResult.OK && ClassStaticData.ChoosedMerchandiseID != "")
+            f.ShowDialog(this);
+            if (ClassStaticData.ChoosedMerchandiseID != "")
             {
                 string ErrorMessage = "";
                 ClassStaticData.MerchandiseInfo.MerchandiseListLoadIncremental(ClassStaticData.LocalCacheConnectionString, "是", ref ErrorMessage);
