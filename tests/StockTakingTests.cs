@@ -192,6 +192,36 @@ namespace Tests
         }
 
         [Fact]
+        public void ALaterCountOnABookedLineReachesStock()
+        {
+            UI.Run(() =>
+            {
+                var main = Login();
+                CountedSheet();
+                Action book = () =>
+                {
+                    UI.Answer(DialogResult.Yes);
+                    UI.Answer(DialogResult.OK);
+                    UI.Click(OpenCheckStorage(main), "buttonBook");
+                    UI.WaitAnswered();
+                };
+                book();
+                Assert.Equal(8m, Stock("总店", 1));
+                OpenSheet(main, f =>
+                {
+                    SelectProduct(f, "苹果");
+                    Count("3"); // 累加
+                    UI.Click(f, "buttonInputAmount");
+                });
+                book();
+                Assert.Contains("共记账 1 种商品", UI.Messages[3]);
+                Assert.Equal(11m, Line("盘点数量"));
+                Assert.Equal(11m, Stock("总店", 1));
+                Start.Quit(main);
+            });
+        }
+
+        [Fact]
         public void ClearingACountMakesTheProductUncountedAgain()
         {
             UI.Run(() =>

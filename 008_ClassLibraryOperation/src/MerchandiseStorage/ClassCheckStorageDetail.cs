@@ -52,15 +52,17 @@ namespace ClassLibraryOperation.MerchandiseStorage
         }
 
         /// <summary>
-        /// 在已盘点的数量上累加：盘点数量和盈亏数量都加上 IncrementAmount，账面数量不变。
+        /// 在已盘点的数量上累加：盘点数量和盈亏数量都加上 IncrementAmount，账面数量不变；
+        /// 已记账的行如同替换，按现在的账面数量 BookAmount 重算盈亏数量，改回未记账。
         /// </summary>
         public bool Update(string MerchandiseID, decimal BookAmount, decimal IncrementAmount, ref string ErrorMessage)
         {
             try
             {
                 int Count = ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
-                    "update 盘点表详细信息 set 盘点数量 = 盘点数量 + @p2, 盈亏数量 = 盈亏数量 + @p2 where 盘点表编号 = @p0 and 商品内码 = @p1",
-                    CheckStorageID, MerchandiseID, IncrementAmount);
+                    "update 盘点表详细信息 set 盘点数量 = 盘点数量 + @p2, 盈亏数量 = case 记账状态 when '已记账' then 盘点数量 + @p2 - @p3 else 盈亏数量 + @p2 end, " +
+                    "账面数量 = case 记账状态 when '已记账' then @p3 else 账面数量 end, 记账状态 = '未记账' where 盘点表编号 = @p0 and 商品内码 = @p1",
+                    CheckStorageID, MerchandiseID, IncrementAmount, BookAmount);
                 if (Count == 0)
                 {
                     ErrorMessage += "该商品尚未盘点。\n";
