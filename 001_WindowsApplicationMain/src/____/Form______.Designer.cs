@@ -234,6 +234,7 @@ namespace WindowsApplicationMain.库存预警
             this.buttonSelectMerchandise.TabIndex = 6;
             this.buttonSelectMerchandise.Text = "...";
             this.buttonSelectMerchandise.Click += new System.EventHandler(this.buttonSelectMerchandise_Click);
+            this.buttonSelectMerchandise.Leave += new System.EventHandler(this.buttonSelectMerchandise_Leave);
             // 
             // label2
             // 
