@@ -30,6 +30,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
             this.reportViewer = new Microsoft.Reporting.WinForms.ReportViewer();
             this.buttonPrint = new Button();
             this.buttonQuit = new Button();
+            this.SuspendLayout();
             this.reportViewer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.reportViewer.Location = new Point(0, 0);
             this.reportViewer.Name = "reportViewer";
@@ -56,6 +57,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Load += new EventHandler(this.FormStockTakingPrint_Load);
+            this.ResumeLayout(false);
         }
 
         private void FormStockTakingPrint_Load(object sender, EventArgs e)
