@@ -205,6 +205,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ChatCheckReachesTheServiceWhileTheDiagramIsOpen()
+        {
+            UI.Run(() =>
+            {
+                FormMain main = Start.Login(Start.NewMerchantID());
+                Assert.Contains(main.MdiChildren, f => f.Name == "FormMainDiagram" && f.Visible);
+                Tick(main, "timerChat");
+                Assert.Equal(600 * 1000, UI.Get<Timer>(main, "timerChat").Interval); // the service's answer sets the check cycle
+                Start.Quit(main);
+            });
+        }
+
+        [Fact]
         public void PosModeOutOfDateSwitchesPosOffAndCloses()
         {
             UI.Run(() =>

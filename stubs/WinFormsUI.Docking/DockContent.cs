@@ -1,6 +1,9 @@
 // Stand-in for DockPanel Suite's WinFormsUI.Docking.DockContent (see DESIGN.md, "Outside the project: stubs/").
-// A plain Form: Show(DockPanel) shows it maximized as an MDI child of the form that holds the panel;
+// A plain Form: Show(DockPanel) shows it as an MDI child of the form that holds the panel, filling that form's
+// MDI area and anchored to it; not maximized, since Mono puts a maximized child's window buttons into the main
+// menu strip, and the real suite leaves the main menu alone.
 // TabText is kept (it is the tab caption in the real suite, and nothing shows tabs here).
+using System.Linq;
 using System.Windows.Forms;
 
 namespace WinFormsUI.Docking
@@ -18,8 +21,11 @@ namespace WinFormsUI.Docking
             if (!host.IsMdiContainer)
                 host.IsMdiContainer = true;
             MdiParent = host;
-            WindowState = FormWindowState.Maximized;
+            StartPosition = FormStartPosition.Manual;
+            Bounds = host.Controls.OfType<MdiClient>().Single().ClientRectangle;
+            Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Show();
+            Activate(); // brought to the front when shown again, as the real suite does
         }
     }
 }
