@@ -148,10 +148,9 @@ namespace ClassLibraryMerchandiseOperation.Sell
             var formChooseMerchandise = new ClassLibraryBaseInfo.MerchandiseInfo.FormChooseMerchandiseInTree("", "");
             formChooseMerchandise.ShowDialog(this);
             formChooseMerchandise.Dispose();
+            // 选择窗口装载了商品列表（在其中新增的商品也已在列表中）
             if (ClassStaticData.ChoosedMerchandiseID != "")
             {
-                // 选择窗口中可能新增了商品
-                LoadMerchandiseList();
                 DataRow[] rows = ClassStaticData.MerchandiseInfo.MerchandiseListDS.Tables[0].Select("商品内码 = " + ClassStaticData.ChoosedMerchandiseID);
                 SetMerchandise(rows.Length > 0 ? rows[0] : null);
             }

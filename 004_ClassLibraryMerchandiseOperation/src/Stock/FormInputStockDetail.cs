@@ -234,10 +234,9 @@ namespace ClassLibraryMerchandiseOperation.Stock
             ClassStaticData.ChoosedMerchandiseID = "";
             var f = new ClassLibraryBaseInfo.MerchandiseInfo.FormChooseMerchandiseInTree("", "");
             f.ShowDialog(this);
+            // 选择窗口装载了商品列表（在其中新增的商品也已在列表中）
             if (ClassStaticData.ChoosedMerchandiseID != "")
             {
-                string ErrorMessage = "";
-                ClassStaticData.MerchandiseInfo.MerchandiseListLoadIncremental(ClassStaticData.LocalCacheConnectionString, "是", ref ErrorMessage);
                 DataRow[] rows = ClassStaticData.MerchandiseInfo.MerchandiseListDS.Tables[0].Select("商品内码=" + ClassStaticData.ChoosedMerchandiseID);
                 if (rows.Length > 0)
                     SetMerchandise(rows[0]);

@@ -13,6 +13,9 @@ namespace ClassLibraryOperation.Sell
         public string SellID = "";
         public DataSet SellDetailListDS = new DataSet();
 
+        // 本单一行商品在库存明细账中的记录
+        private const string LedgerDeleteSQL = "delete from 库存明细账 where 单据编号 = @p0 and 单内序号 = @p1 and 单据类型 in ('销售出库', '退货入库')";
+
         public ClassSellDetail(string sellID)
         {
             SellID = sellID;
@@ -66,7 +69,7 @@ namespace ClassLibraryOperation.Sell
             {
                 ClassDataBase.Execute(ClassStaticData.LocalConnectionString, "BEGIN;" +
                     "delete from 销售单明细 where 销售单编号 = @p0 and 单内序号 = @p1;" +
-                    "delete from 库存明细账 where 单据编号 = @p0 and 单内序号 = @p1 and 单据类型 in ('销售出库', '退货入库');COMMIT;", SellID, Number);
+                    LedgerDeleteSQL + ";COMMIT;", SellID, Number);
                 UpdateTotalMoney();
             }
             catch (Exception ex)
@@ -136,7 +139,7 @@ namespace ClassLibraryOperation.Sell
             if (!isReturn)
                 quantity = -quantity;
 
-            ClassDataBase.Execute(conn, "delete from 库存明细账 where 单据编号 = @p0 and 单内序号 = @p1 and 单据类型 in ('销售出库', '退货入库')", SellID, Number);
+            ClassDataBase.Execute(conn, LedgerDeleteSQL, SellID, Number);
 
             // 平均成本 = 该仓库中该商品的库存金额 / 库存数量；没有库存时用参考进价
             DataRow balance = ClassDataBase.Query(conn, "select sum(数量) as 数量, sum(金额) as 金额 from 库存明细账 where 商品内码 = @p0 and 仓库 = @p1",
