@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using ClassLibraryData;
+using ClassLibraryCommon;
 
 namespace ClassLibraryMerchandiseInfo
 {
@@ -140,11 +141,7 @@ namespace ClassLibraryMerchandiseInfo
             this.dataGridViewMerchandise.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridViewMerchandise_CellDoubleClick);
             foreach (string column in new string[] { "商品编号", "商品名称", "规格", "型号", "尺码", "颜色", "品牌", "计量单位", "零售价", "条形码", "销售状态" })
             {
-                DataGridViewTextBoxColumn gridColumn = new DataGridViewTextBoxColumn();
-                gridColumn.DataPropertyName = column;
-                gridColumn.HeaderText = column;
-                gridColumn.Name = column;
-                this.dataGridViewMerchandise.Columns.Add(gridColumn);
+                this.dataGridViewMerchandise.Columns.Add(ClassInterface.NewColumn(column, column));
             }
             // 
             // FormMerchandiseInfo

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace ClassLibraryCommon
@@ -54,6 +55,78 @@ namespace ClassLibraryCommon
             if (lastColumn != null && total < width)
             {
                 lastColumn.Width += width - total;
+            }
+        }
+
+        /// <summary>
+        /// 列表的一列：列名和绑定的数据列都是 property。
+        /// </summary>
+        public static DataGridViewTextBoxColumn NewColumn(string property, string header)
+        {
+            DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
+            column.DataPropertyName = property;
+            column.HeaderText = header;
+            column.Name = property;
+            return column;
+        }
+
+        public static DataGridViewTextBoxColumn NewColumn(string property, string header, int width)
+        {
+            DataGridViewTextBoxColumn column = NewColumn(property, header);
+            column.Width = width;
+            return column;
+        }
+
+        /// <summary>
+        /// 列表窗体顶部一排按钮中的一个。
+        /// </summary>
+        public static void SetButton(Button button, string name, string text, int x, int tabIndex)
+        {
+            button.Location = new Point(x, 11);
+            button.Name = name;
+            button.Size = new Size(88, 23);
+            button.TabIndex = tabIndex;
+            button.Text = text;
+        }
+
+        /// <summary>
+        /// 加到按钮栏中的按钮。
+        /// </summary>
+        public static Button NewButton(FlowLayoutPanel panel, string name, string text, int width, EventHandler click)
+        {
+            Button b = new Button();
+            b.Name = name;
+            b.Text = text;
+            b.Width = width;
+            b.Click += click;
+            panel.Controls.Add(b);
+            return b;
+        }
+
+        /// <summary>
+        /// 当前行 column 列的值，没有当前行时为空串。
+        /// </summary>
+        public static string CurrentValue(DataGridView grid, string column)
+        {
+            if (grid.CurrentRow == null)
+            {
+                return "";
+            }
+            return grid.CurrentRow.Cells[column].Value.ToString();
+        }
+
+        /// <summary>
+        /// 选中 column 列的值等于 value（不分大小写和首尾空格）的第一行。
+        /// </summary>
+        public static void SelectRow(DataGridView grid, string column, string value)
+        {
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                if (row.Cells[column].Value.ToString().Trim().ToUpper() == value.Trim().ToUpper())
+                {
+                    grid.CurrentCell = row.Cells[0];
+                    break;
+                }
             }
         }
     }

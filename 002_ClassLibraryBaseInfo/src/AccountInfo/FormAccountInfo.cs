@@ -40,10 +40,10 @@ namespace ClassLibraryBaseInfo.AccountInfo
         private void InitializeComponent()
         {
             this.dataGridViewList = new DataGridView();
-            this.账户名称 = NewColumn("账户名称", "账户名称", 160);
-            this.初始余额 = NewColumn("初始余额", "初始余额", 100);
-            this.余额 = NewColumn("余额", "当前余额", 100);
-            this.说明 = NewColumn("说明", "说明", 100);
+            this.账户名称 = ClassInterface.NewColumn("账户名称", "账户名称", 160);
+            this.初始余额 = ClassInterface.NewColumn("初始余额", "初始余额", 100);
+            this.余额 = ClassInterface.NewColumn("余额", "当前余额", 100);
+            this.说明 = ClassInterface.NewColumn("说明", "说明", 100);
             this.初始余额.DefaultCellStyle.Format = "N2";
             this.初始余额.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             this.余额.DefaultCellStyle.Format = "N2";
@@ -83,11 +83,11 @@ namespace ClassLibraryBaseInfo.AccountInfo
             this.textBoxMemo.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.textBoxInitBalance.Text = "0";
 
-            SetButton(this.buttonNew, "buttonNew", "新增&N", 6, 10);
-            SetButton(this.buttonModify, "buttonModify", "修改&M", 94, 20);
-            SetButton(this.buttonDelete, "buttonDelete", "删除&D", 182, 30);
-            SetButton(this.buttonChoose, "buttonChoose", "选择&S", 270, 40);
-            SetButton(this.buttonClose, "buttonClose", "关闭&Q", 506, 50);
+            ClassInterface.SetButton(this.buttonNew, "buttonNew", "新增&N", 6, 10);
+            ClassInterface.SetButton(this.buttonModify, "buttonModify", "修改&M", 94, 20);
+            ClassInterface.SetButton(this.buttonDelete, "buttonDelete", "删除&D", 182, 30);
+            ClassInterface.SetButton(this.buttonChoose, "buttonChoose", "选择&S", 270, 40);
+            ClassInterface.SetButton(this.buttonClose, "buttonClose", "关闭&Q", 506, 50);
             this.buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.buttonChoose.Visible = RunningMode == "选择";
             this.buttonNew.Click += new EventHandler(this.buttonNew_Click);
@@ -108,16 +108,6 @@ namespace ClassLibraryBaseInfo.AccountInfo
             this.PerformLayout();
         }
 
-        private static DataGridViewTextBoxColumn NewColumn(string property, string header, int width)
-        {
-            DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
-            column.DataPropertyName = property;
-            column.HeaderText = header;
-            column.Name = property;
-            column.Width = width;
-            return column;
-        }
-
         private void AddInput(string caption, TextBox textBox, string name, int x, int boxX, int width, int tabIndex)
         {
             Label label = new Label();
@@ -132,15 +122,6 @@ namespace ClassLibraryBaseInfo.AccountInfo
             textBox.TabIndex = tabIndex;
             this.Controls.Add(label);
             this.Controls.Add(textBox);
-        }
-
-        private void SetButton(Button button, string name, string text, int x, int tabIndex)
-        {
-            button.Location = new Point(x, 11);
-            button.Name = name;
-            button.Size = new Size(88, 23);
-            button.TabIndex = tabIndex;
-            button.Text = text;
         }
 
         private void FormAccountInfo_Activated(object sender, EventArgs e)
@@ -168,23 +149,12 @@ namespace ClassLibraryBaseInfo.AccountInfo
 
         private string CurrentName()
         {
-            if (dataGridViewList.CurrentRow == null)
-            {
-                return "";
-            }
-            return dataGridViewList.CurrentRow.Cells["账户名称"].Value.ToString();
+            return ClassInterface.CurrentValue(dataGridViewList, "账户名称");
         }
 
         private void SelectRow(string AccountName)
         {
-            foreach (DataGridViewRow row in dataGridViewList.Rows)
-            {
-                if (row.Cells["账户名称"].Value.ToString().Trim().ToUpper() == AccountName.Trim().ToUpper())
-                {
-                    dataGridViewList.CurrentCell = row.Cells[0];
-                    break;
-                }
-            }
+            ClassInterface.SelectRow(dataGridViewList, "账户名称", AccountName);
         }
 
         private void dataGridViewList_CurrentCellChanged(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ClassLibraryData;
+using ClassLibraryCommon;
 
 namespace ClassLibraryBaseInfo.AccountInfo
 {
@@ -44,7 +45,7 @@ namespace ClassLibraryBaseInfo.AccountInfo
             this.dataGridViewList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.dataGridViewList.BackgroundColor = SystemColors.ControlLightLight;
             this.dataGridViewList.Columns.AddRange(new DataGridViewColumn[] {
-                NewColumn("支出分类", "二级分类", 160), NewColumn("核算类别", "一级分类", 120), NewColumn("状态", "状态", 60), NewColumn("说明", "说明", 200) });
+                ClassInterface.NewColumn("支出分类", "二级分类", 160), ClassInterface.NewColumn("核算类别", "一级分类", 120), ClassInterface.NewColumn("状态", "状态", 60), ClassInterface.NewColumn("说明", "说明", 200) });
             this.dataGridViewList.Columns["说明"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             this.dataGridViewList.Location = new Point(6, 41);
             this.dataGridViewList.MultiSelect = false;
@@ -56,9 +57,9 @@ namespace ClassLibraryBaseInfo.AccountInfo
             this.dataGridViewList.TabIndex = 60;
             this.dataGridViewList.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridViewList_CellDoubleClick);
 
-            SetButton(this.buttonNew, "buttonNew", "新增&N", 6, 10);
-            SetButton(this.buttonModify, "buttonModify", "修改&M", 94, 20);
-            SetButton(this.buttonClose, "buttonClose", "关闭&Q", 506, 50);
+            ClassInterface.SetButton(this.buttonNew, "buttonNew", "新增&N", 6, 10);
+            ClassInterface.SetButton(this.buttonModify, "buttonModify", "修改&M", 94, 20);
+            ClassInterface.SetButton(this.buttonClose, "buttonClose", "关闭&Q", 506, 50);
             this.buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.buttonNew.Click += new EventHandler(this.buttonNew_Click);
             this.buttonModify.Click += new EventHandler(this.buttonModify_Click);
@@ -74,25 +75,6 @@ namespace ClassLibraryBaseInfo.AccountInfo
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private static DataGridViewTextBoxColumn NewColumn(string property, string header, int width)
-        {
-            DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
-            column.DataPropertyName = property;
-            column.HeaderText = header;
-            column.Name = property;
-            column.Width = width;
-            return column;
-        }
-
-        private void SetButton(Button button, string name, string text, int x, int tabIndex)
-        {
-            button.Location = new Point(x, 11);
-            button.Name = name;
-            button.Size = new Size(88, 23);
-            button.TabIndex = tabIndex;
-            button.Text = text;
         }
 
         private void FormPayoutCategory_Activated(object sender, EventArgs e)
@@ -186,14 +168,7 @@ namespace ClassLibraryBaseInfo.AccountInfo
         /// </summary>
         public void SelectRow(string payoutName)
         {
-            foreach (DataGridViewRow row in dataGridViewList.Rows)
-            {
-                if (row.Cells["支出分类"].Value.ToString().Trim().ToUpper() == payoutName.Trim().ToUpper())
-                {
-                    dataGridViewList.CurrentCell = row.Cells[0];
-                    break;
-                }
-            }
+            ClassInterface.SelectRow(dataGridViewList, "支出分类", payoutName);
         }
     }
 }

@@ -49,14 +49,14 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.Dock = DockStyle.Top;
             panel.Height = 36;
-            buttonNew = NewButton(panel, "buttonNew", "新增&N", buttonNew_Click);
-            buttonModify = NewButton(panel, "buttonModify", "修改&M", buttonModify_Click);
-            buttonDelete = NewButton(panel, "buttonDelete", "删除&D", buttonDelete_Click);
-            buttonChoose = NewButton(panel, "buttonChoose", "选择&S", buttonChoose_Click);
-            buttonBuyerLevel = NewButton(panel, "buttonBuyerLevel", "客户等级&L", buttonBuyerLevel_Click);
-            buttonOnlineQuery = NewButton(panel, "buttonOnlineQuery", "批量设置在线查询&O", buttonOnlineQuery_Click);
+            buttonNew = ClassInterface.NewButton(panel, "buttonNew", "新增&N", 96, buttonNew_Click);
+            buttonModify = ClassInterface.NewButton(panel, "buttonModify", "修改&M", 96, buttonModify_Click);
+            buttonDelete = ClassInterface.NewButton(panel, "buttonDelete", "删除&D", 96, buttonDelete_Click);
+            buttonChoose = ClassInterface.NewButton(panel, "buttonChoose", "选择&S", 96, buttonChoose_Click);
+            buttonBuyerLevel = ClassInterface.NewButton(panel, "buttonBuyerLevel", "客户等级&L", 96, buttonBuyerLevel_Click);
+            buttonOnlineQuery = ClassInterface.NewButton(panel, "buttonOnlineQuery", "批量设置在线查询&O", 96, buttonOnlineQuery_Click);
             buttonOnlineQuery.Width = 140;
-            buttonClose = NewButton(panel, "buttonClose", "关闭&Q", buttonClose_Click);
+            buttonClose = ClassInterface.NewButton(panel, "buttonClose", "关闭&Q", 96, buttonClose_Click);
 
             dataGridViewList = new DataGridView();
             dataGridViewList.Name = "dataGridViewList";
@@ -70,11 +70,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             dataGridViewList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             foreach (string column in new string[] { "往来单位名称", "类型", "负责人", "联系电话", "邮政地址", "客户等级", "说明" })
             {
-                DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn();
-                c.Name = column;
-                c.HeaderText = column;
-                c.DataPropertyName = column;
-                dataGridViewList.Columns.Add(c);
+                dataGridViewList.Columns.Add(ClassInterface.NewColumn(column, column));
             }
             dataGridViewList.CellDoubleClick += dataGridViewList_CellDoubleClick;
 
@@ -82,17 +78,6 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             this.Controls.Add(dataGridViewList);
             this.Controls.Add(panel);
             this.Load += FormBargainer_Load;
-        }
-
-        private Button NewButton(FlowLayoutPanel panel, string name, string text, EventHandler click)
-        {
-            Button b = new Button();
-            b.Name = name;
-            b.Text = text;
-            b.Width = 96;
-            b.Click += click;
-            panel.Controls.Add(b);
-            return b;
         }
 
         private void FormBargainer_Load(object sender, EventArgs e)
@@ -128,9 +113,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
 
         private string CurrentName()
         {
-            if (dataGridViewList.CurrentRow == null)
-                return "";
-            return dataGridViewList.CurrentRow.Cells["往来单位名称"].Value.ToString();
+            return ClassInterface.CurrentValue(dataGridViewList, "往来单位名称");
         }
 
         /// <summary>

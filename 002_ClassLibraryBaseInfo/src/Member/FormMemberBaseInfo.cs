@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ClassLibraryData;
+using ClassLibraryCommon;
 using ClassLibraryBaseInfo.BargainerInfo;
 
 namespace ClassLibraryBaseInfo.Member
@@ -36,10 +37,10 @@ namespace ClassLibraryBaseInfo.Member
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.Dock = DockStyle.Top;
             panel.Height = 36;
-            buttonNew = NewButton(panel, "buttonNew", "新增&N", buttonNew_Click);
-            buttonModify = NewButton(panel, "buttonModify", "修改&M", buttonModify_Click);
-            buttonChoose = NewButton(panel, "buttonChoose", "选择&S", buttonChoose_Click);
-            buttonClose = NewButton(panel, "buttonClose", "关闭&Q", buttonClose_Click);
+            buttonNew = ClassInterface.NewButton(panel, "buttonNew", "新增&N", 96, buttonNew_Click);
+            buttonModify = ClassInterface.NewButton(panel, "buttonModify", "修改&M", 96, buttonModify_Click);
+            buttonChoose = ClassInterface.NewButton(panel, "buttonChoose", "选择&S", 96, buttonChoose_Click);
+            buttonClose = ClassInterface.NewButton(panel, "buttonClose", "关闭&Q", 96, buttonClose_Click);
 
             dataGridViewList = new DataGridView();
             dataGridViewList.Name = "dataGridViewList";
@@ -55,11 +56,7 @@ namespace ClassLibraryBaseInfo.Member
                 { "入会日期", "入会日期" }, { "会员等级", "会员等级" }, { "可用积分", "可用积分" } };
             for (int i = 0; i < columns.GetLength(0); i++)
             {
-                DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn();
-                c.Name = columns[i, 0];
-                c.DataPropertyName = columns[i, 0];
-                c.HeaderText = columns[i, 1];
-                dataGridViewList.Columns.Add(c);
+                dataGridViewList.Columns.Add(ClassInterface.NewColumn(columns[i, 0], columns[i, 1]));
             }
             dataGridViewList.CellDoubleClick += dataGridViewList_CellDoubleClick;
 
@@ -67,17 +64,6 @@ namespace ClassLibraryBaseInfo.Member
             this.Controls.Add(dataGridViewList);
             this.Controls.Add(panel);
             this.Load += FormMemberBaseInfo_Load;
-        }
-
-        private Button NewButton(FlowLayoutPanel panel, string name, string text, EventHandler click)
-        {
-            Button b = new Button();
-            b.Name = name;
-            b.Text = text;
-            b.Width = 96;
-            b.Click += click;
-            panel.Controls.Add(b);
-            return b;
         }
 
         private void FormMemberBaseInfo_Load(object sender, EventArgs e)
@@ -104,9 +90,7 @@ namespace ClassLibraryBaseInfo.Member
 
         private string CurrentMemberID()
         {
-            if (dataGridViewList.CurrentRow == null)
-                return "";
-            return dataGridViewList.CurrentRow.Cells["往来单位名称"].Value.ToString();
+            return ClassInterface.CurrentValue(dataGridViewList, "往来单位名称");
         }
 
         public void SelectRow(string memberID)

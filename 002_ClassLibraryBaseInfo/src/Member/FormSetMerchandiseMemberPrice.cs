@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ClassLibraryData;
+using ClassLibraryCommon;
 
 namespace ClassLibraryBaseInfo.Member
 {
@@ -30,9 +31,9 @@ namespace ClassLibraryBaseInfo.Member
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.Dock = DockStyle.Top;
             panel.Height = 36;
-            buttonSetPrice = NewButton(panel, "buttonSetPrice", "设置会员价&S", buttonSetPrice_Click);
-            buttonView = NewButton(panel, "buttonView", "查看会员价&V", buttonView_Click);
-            buttonClose = NewButton(panel, "buttonClose", "关闭&Q", buttonClose_Click);
+            buttonSetPrice = ClassInterface.NewButton(panel, "buttonSetPrice", "设置会员价&S", 100, buttonSetPrice_Click);
+            buttonView = ClassInterface.NewButton(panel, "buttonView", "查看会员价&V", 100, buttonView_Click);
+            buttonClose = ClassInterface.NewButton(panel, "buttonClose", "关闭&Q", 100, buttonClose_Click);
             Label labelTip = new Label();
             labelTip.Text = "会员等级即客户等级，在业务往来单位的“客户等级”中设置。";
             labelTip.AutoSize = true;
@@ -51,11 +52,7 @@ namespace ClassLibraryBaseInfo.Member
             dataGridViewList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             foreach (string column in new string[] { "商品编号", "商品名称", "零售价", "最低售价", "会员等级", "会员价" })
             {
-                DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn();
-                c.Name = column;
-                c.HeaderText = column;
-                c.DataPropertyName = column;
-                dataGridViewList.Columns.Add(c);
+                dataGridViewList.Columns.Add(ClassInterface.NewColumn(column, column));
             }
             dataGridViewList.CellDoubleClick += delegate (object sender, DataGridViewCellEventArgs e)
             {
@@ -68,17 +65,6 @@ namespace ClassLibraryBaseInfo.Member
             this.Controls.Add(panel);
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Load += FormSetMerchandiseMemberPrice_Load;
-        }
-
-        private Button NewButton(FlowLayoutPanel panel, string name, string text, EventHandler click)
-        {
-            Button b = new Button();
-            b.Name = name;
-            b.Text = text;
-            b.Width = 100;
-            b.Click += click;
-            panel.Controls.Add(b);
-            return b;
         }
 
         private void FormSetMerchandiseMemberPrice_Load(object sender, EventArgs e)

@@ -78,8 +78,8 @@ namespace ClassLibraryBaseInfo.StaffInfo
             this.dataGridViewList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.dataGridViewList.BackgroundColor = SystemColors.ControlLightLight;
             this.dataGridViewList.Columns.AddRange(new DataGridViewColumn[] {
-                NewColumn("员工名称", "员工名称", 100), NewColumn("所属店铺", "所属店铺", 100), NewColumn("查看成本", "查看成本", 60),
-                NewColumn("修改单据", "修改单据", 60), NewColumn("修改单据日期", "修改单据日期", 80), NewColumn("选择经手人", "选择经手人", 70) });
+                ClassInterface.NewColumn("员工名称", "员工名称", 100), ClassInterface.NewColumn("所属店铺", "所属店铺", 100), ClassInterface.NewColumn("查看成本", "查看成本", 60),
+                ClassInterface.NewColumn("修改单据", "修改单据", 60), ClassInterface.NewColumn("修改单据日期", "修改单据日期", 80), ClassInterface.NewColumn("选择经手人", "选择经手人", 70) });
             this.dataGridViewList.Location = new Point(6, 41);
             this.dataGridViewList.MultiSelect = false;
             this.dataGridViewList.Name = "dataGridViewList";
@@ -113,12 +113,12 @@ namespace ClassLibraryBaseInfo.StaffInfo
             this.treeViewPermission.TabIndex = 8;
             this.treeViewPermission.AfterCheck += new TreeViewEventHandler(this.treeViewPermission_AfterCheck);
 
-            SetButton(this.buttonNew, "buttonNew", "新增&N", 6, 10);
-            SetButton(this.buttonModify, "buttonModify", "修改&M", 94, 20);
-            SetButton(this.buttonDelete, "buttonDelete", "删除&D", 182, 30);
-            SetButton(this.buttonPassword, "buttonPassword", "修改密码&P", 270, 35);
-            SetButton(this.buttonChoose, "buttonChoose", "选择&S", 358, 40);
-            SetButton(this.buttonClose, "buttonClose", "关闭&Q", 652, 50);
+            ClassInterface.SetButton(this.buttonNew, "buttonNew", "新增&N", 6, 10);
+            ClassInterface.SetButton(this.buttonModify, "buttonModify", "修改&M", 94, 20);
+            ClassInterface.SetButton(this.buttonDelete, "buttonDelete", "删除&D", 182, 30);
+            ClassInterface.SetButton(this.buttonPassword, "buttonPassword", "修改密码&P", 270, 35);
+            ClassInterface.SetButton(this.buttonChoose, "buttonChoose", "选择&S", 358, 40);
+            ClassInterface.SetButton(this.buttonClose, "buttonClose", "关闭&Q", 652, 50);
             this.buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.buttonChoose.Visible = RunningMode == "选择";
             this.buttonNew.Click += new EventHandler(this.buttonNew_Click);
@@ -140,16 +140,6 @@ namespace ClassLibraryBaseInfo.StaffInfo
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private static DataGridViewTextBoxColumn NewColumn(string property, string header, int width)
-        {
-            DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
-            column.DataPropertyName = property;
-            column.HeaderText = header;
-            column.Name = property;
-            column.Width = width;
-            return column;
         }
 
         private void AddLabel(string text, int y)
@@ -180,15 +170,6 @@ namespace ClassLibraryBaseInfo.StaffInfo
             checkBox.Name = name;
             checkBox.TabIndex = tabIndex;
             checkBox.Text = text;
-        }
-
-        private void SetButton(Button button, string name, string text, int x, int tabIndex)
-        {
-            button.Location = new Point(x, 11);
-            button.Name = name;
-            button.Size = new Size(88, 23);
-            button.TabIndex = tabIndex;
-            button.Text = text;
         }
 
         private void FormStaffInfo_Activated(object sender, EventArgs e)
@@ -333,23 +314,12 @@ namespace ClassLibraryBaseInfo.StaffInfo
 
         private string CurrentName()
         {
-            if (dataGridViewList.CurrentRow == null)
-            {
-                return "";
-            }
-            return dataGridViewList.CurrentRow.Cells["员工名称"].Value.ToString();
+            return ClassInterface.CurrentValue(dataGridViewList, "员工名称");
         }
 
         private void SelectRow(string StaffName)
         {
-            foreach (DataGridViewRow row in dataGridViewList.Rows)
-            {
-                if (row.Cells["员工名称"].Value.ToString().Trim().ToUpper() == StaffName.Trim().ToUpper())
-                {
-                    dataGridViewList.CurrentCell = row.Cells[0];
-                    break;
-                }
-            }
+            ClassInterface.SelectRow(dataGridViewList, "员工名称", StaffName);
         }
 
         private void dataGridViewList_CurrentCellChanged(object sender, EventArgs e)

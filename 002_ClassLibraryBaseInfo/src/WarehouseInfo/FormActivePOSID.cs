@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ClassLibraryData;
+using ClassLibraryCommon;
 
 namespace ClassLibraryBaseInfo.WarehouseInfo
 {
@@ -42,7 +43,7 @@ namespace ClassLibraryBaseInfo.WarehouseInfo
             this.dataGridViewList.AutoGenerateColumns = false;
             this.dataGridViewList.BackgroundColor = SystemColors.ControlLightLight;
             this.dataGridViewList.Columns.AddRange(new DataGridViewColumn[] {
-                NewColumn("POS机编号", "收款机编号", 100), NewColumn("仓库", "店铺/所属仓库", 120), NewColumn("说明", "说明", 150) });
+                ClassInterface.NewColumn("POS机编号", "收款机编号", 100), ClassInterface.NewColumn("仓库", "店铺/所属仓库", 120), ClassInterface.NewColumn("说明", "说明", 150) });
             this.dataGridViewList.Location = new Point(6, 41);
             this.dataGridViewList.MultiSelect = false;
             this.dataGridViewList.Name = "dataGridViewList";
@@ -73,16 +74,6 @@ namespace ClassLibraryBaseInfo.WarehouseInfo
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private static DataGridViewTextBoxColumn NewColumn(string property, string header, int width)
-        {
-            DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
-            column.DataPropertyName = property;
-            column.HeaderText = header;
-            column.Name = property;
-            column.Width = width;
-            return column;
         }
 
         private void FormActivePOSID_Load(object sender, EventArgs e)

@@ -44,8 +44,8 @@ namespace ClassLibraryBaseInfo.WarehouseInfo
         private void InitializeComponent()
         {
             this.dataGridViewList = new DataGridView();
-            this.仓库名称 = new DataGridViewTextBoxColumn();
-            this.说明 = new DataGridViewTextBoxColumn();
+            this.仓库名称 = ClassInterface.NewColumn("仓库名称", Mode + "名称", 200);
+            this.说明 = ClassInterface.NewColumn("说明", "说明");
             this.labelName = new Label();
             this.textBoxName = new TextBox();
             this.labelMemo = new Label();
@@ -58,13 +58,6 @@ namespace ClassLibraryBaseInfo.WarehouseInfo
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewList)).BeginInit();
             this.SuspendLayout();
 
-            this.仓库名称.DataPropertyName = "仓库名称";
-            this.仓库名称.HeaderText = Mode + "名称";
-            this.仓库名称.Name = "仓库名称";
-            this.仓库名称.Width = 200;
-            this.说明.DataPropertyName = "说明";
-            this.说明.HeaderText = "说明";
-            this.说明.Name = "说明";
             this.说明.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 
             this.dataGridViewList.AllowUserToAddRows = false;
@@ -103,11 +96,11 @@ namespace ClassLibraryBaseInfo.WarehouseInfo
             this.textBoxMemo.Size = new Size(299, 21);
             this.textBoxMemo.TabIndex = 2;
 
-            SetButton(this.buttonNew, "buttonNew", "新增&N", 6, 10);
-            SetButton(this.buttonModify, "buttonModify", "修改&M", 94, 20);
-            SetButton(this.buttonDelete, "buttonDelete", "删除&D", 182, 30);
-            SetButton(this.buttonChoose, "buttonChoose", "选择&S", 270, 40);
-            SetButton(this.buttonClose, "buttonClose", "关闭&Q", 506, 50);
+            ClassInterface.SetButton(this.buttonNew, "buttonNew", "新增&N", 6, 10);
+            ClassInterface.SetButton(this.buttonModify, "buttonModify", "修改&M", 94, 20);
+            ClassInterface.SetButton(this.buttonDelete, "buttonDelete", "删除&D", 182, 30);
+            ClassInterface.SetButton(this.buttonChoose, "buttonChoose", "选择&S", 270, 40);
+            ClassInterface.SetButton(this.buttonClose, "buttonClose", "关闭&Q", 506, 50);
             this.buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.buttonChoose.Visible = RunningMode == "选择";
             this.buttonNew.Click += new EventHandler(this.buttonNew_Click);
@@ -127,15 +120,6 @@ namespace ClassLibraryBaseInfo.WarehouseInfo
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void SetButton(Button button, string name, string text, int x, int tabIndex)
-        {
-            button.Location = new Point(x, 11);
-            button.Name = name;
-            button.Size = new Size(88, 23);
-            button.TabIndex = tabIndex;
-            button.Text = text;
         }
 
         private void FormWarehouseInfo_Activated(object sender, EventArgs e)
@@ -168,23 +152,12 @@ namespace ClassLibraryBaseInfo.WarehouseInfo
 
         private string CurrentName()
         {
-            if (dataGridViewList.CurrentRow == null)
-            {
-                return "";
-            }
-            return dataGridViewList.CurrentRow.Cells[0].Value.ToString();
+            return ClassInterface.CurrentValue(dataGridViewList, "仓库名称");
         }
 
         private void SelectRow(string WarehouseName)
         {
-            foreach (DataGridViewRow row in dataGridViewList.Rows)
-            {
-                if (row.Cells[0].Value.ToString().Trim().ToUpper() == WarehouseName.Trim().ToUpper())
-                {
-                    dataGridViewList.CurrentCell = row.Cells[0];
-                    break;
-                }
-            }
+            ClassInterface.SelectRow(dataGridViewList, "仓库名称", WarehouseName);
         }
 
         private void dataGridViewList_CurrentCellChanged(object sender, EventArgs e)
