@@ -55,7 +55,7 @@ namespace Tests
         /// <summary>What a desktop's window manager does when the window shows.</summary>
         private static void Activate(Form f)
         {
-            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
+            UI.Activate(f);
             for (int i = 0; i < 20; i++)
                 Application.DoEvents();
         }

@@ -25,7 +25,7 @@ namespace Tests
         /// <summary>What a window manager does when a window shows: the first-commit forms load on Activated.</summary>
         private static void Activate(Form f)
         {
-            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
+            UI.Activate(f);
         }
 
         private static DataTable Query(string id, string sql, params object[] args)

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ClassLibraryBaseInfo.AccountInfo;
 using ClassLibraryBaseInfo.StaffInfo;
@@ -40,7 +39,7 @@ namespace Tests
 
         private static void Activate(Form form)
         {
-            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+            UI.Activate(form);
             Application.DoEvents();
         }
 

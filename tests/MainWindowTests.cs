@@ -289,7 +289,7 @@ namespace Tests
                     bool readOnly = false;
                     UI.When<ClassLibraryMerchandiseOperation.Stock.FormInputStock>(f =>
                     {
-                        typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty }); // as a window manager would
+                        UI.Activate(f); // as a window manager would
                         readOnly = !UI.Get<Button>(f, "buttonSaveClose").Enabled && UI.Get<Button>(f, "buttonCancel").Text == "关闭&C";
                         f.Close();
                     });

@@ -66,7 +66,7 @@ namespace Tests
         {
             FieldInfo first = form.GetType().GetField("FirstActive", BindingFlags.NonPublic | BindingFlags.Instance);
             if ((bool)first.GetValue(form))
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+                UI.Activate(form);
         }
 
         private static Exception failure;

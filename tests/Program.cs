@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using ClassLibraryData;
 using WindowsApplicationMain;
@@ -47,7 +46,7 @@ namespace Tests
             main.Show();
             UI.WaitAnswered();
             // What a desktop's window manager does when the window shows: FormMain_Activated sets up the back office.
-            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { EventArgs.Empty });
+            UI.Activate(main);
             for (int i = 0; i < 20; i++)
                 Application.DoEvents();
             return main;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ClassLibraryBaseInfo.MerchandiseInfo;
 using ClassLibraryData;
@@ -62,15 +61,7 @@ namespace Tests
                     UI.Click(f, "buttonAddDetail");
                     AddLine(f, "kl1", "4");
                     // the second product chosen in the tree picker
-                    UI.When<FormChooseMerchandiseInTree>(p =>
-                    {
-                        typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p, new object[] { EventArgs.Empty }); // as a window manager would
-                        TreeView tree = UI.Get<TreeView>(p, "treeViewMerchandise");
-                        TreeNode node = tree.Nodes[0].Nodes.Find("\\2", true)[0];
-                        node.EnsureVisible();
-                        tree.SelectedNode = node;
-                        UI.Click(p, "buttonOK");
-                    });
+                    UI.When<FormChooseMerchandiseInTree>(p => UI.Pick(p, "2"));
                     UI.Click(f, "buttonChooseMerchandise");
                     UI.Type(f, "textBoxQuantity", "1");
                     UI.Click(f, "buttonAddDetail");

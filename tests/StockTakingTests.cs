@@ -43,7 +43,7 @@ namespace Tests
         /// <summary>What a window manager does when a dialog shows: the form's first Activated loads its data.</summary>
         private static void Activate(Form f)
         {
-            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
+            UI.Activate(f);
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace Tests
             UI.When<FormInputStock>(f =>
             {
                 if (UI.Get<bool>(f, "FirstActive"))
-                    typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
+                    UI.Activate(f);
                 f.BeginInvoke((Action)(() =>
                 {
                     try { steps(f); }
@@ -179,15 +179,7 @@ namespace Tests
                 {
                     UI.When<FormInputStockDetail>(d =>
                     {
-                        UI.When<ClassLibraryBaseInfo.MerchandiseInfo.FormChooseMerchandiseInTree>(t =>
-                        {
-                            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { EventArgs.Empty });
-                            TreeView tree = UI.Get<TreeView>(t, "treeViewMerchandise");
-                            TreeNode node = tree.Nodes.Find("\\2", true)[0];
-                            node.Parent.Expand(); // a user opens the category first: its expanding selects it
-                            tree.SelectedNode = node;
-                            UI.Click(t, "buttonOK");
-                        });
+                        UI.When<ClassLibraryBaseInfo.MerchandiseInfo.FormChooseMerchandiseInTree>(t => UI.Pick(t, "2"));
                         UI.Click(d, "buttonChooseMerchandise");
                         Assert.Equal("商品乙", Text(d, "textBoxMerchandise"));
                         UI.Type(d, "textBoxAmount", "3");

@@ -138,6 +138,23 @@ namespace Tests
             return field == null ? f.Text : (string)field.GetValue(f);
         }
 
+        /// <summary>What a desktop's window manager does when the window shows: the form's Activated is raised.</summary>
+        public static void Activate(Form form)
+        {
+            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Chooses a product in the tree picker as a user does: its category opened, the product selected, 选择.</summary>
+        public static void Pick(Form picker, string merchandiseID)
+        {
+            Activate(picker);
+            TreeView tree = Get<TreeView>(picker, "treeViewMerchandise");
+            TreeNode node = tree.Nodes.Find("\\" + merchandiseID, true)[0];
+            node.Parent.Expand(); // opening the category selects it, so the product is selected after
+            tree.SelectedNode = node;
+            Click(picker, "buttonOK");
+        }
+
         public static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
