@@ -623,29 +623,23 @@ namespace ClassLibraryData
 
         public bool InsertModifyPriceBill(string BillID, DateTime ModifyDate, string MerchandiseID, decimal OldPrice, decimal NewPrice, string Memo, string Staff, string OperatorName, ref string ErrorMessage)
         {
-            // 保存调价单的同时把商品的零售价改为新价格
-            try
-            {
-                ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
-                    "begin; insert into 商品调价单 (调价单编号, 调价日期, 商品内码, 原价格, 新价格, 备注, 经手人, 操作员) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7); " +
-                    "update 商品信息 set 零售价 = @p4 where 商品内码 = @p2; commit;",
-                    BillID, ModifyDate, MerchandiseID, OldPrice, NewPrice, Memo, Staff, OperatorName);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                ErrorMessage += ex.Message + "\n";
-                return false;
-            }
+            return WriteModifyPriceBill("insert into 商品调价单 (调价单编号, 调价日期, 商品内码, 原价格, 新价格, 备注, 经手人, 操作员) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7); ",
+                BillID, ModifyDate, MerchandiseID, OldPrice, NewPrice, Memo, Staff, OperatorName, ref ErrorMessage);
         }
 
         public bool UpdateModifyPriceBill(string BillID, DateTime ModifyDate, string MerchandiseID, decimal OldPrice, decimal NewPrice, string Memo, string Staff, string OperatorName, ref string ErrorMessage)
         {
+            return WriteModifyPriceBill("update 商品调价单 set 调价日期 = @p1, 商品内码 = @p2, 原价格 = @p3, 新价格 = @p4, 备注 = @p5, 经手人 = @p6, 操作员 = @p7 where 调价单编号 = @p0; ",
+                BillID, ModifyDate, MerchandiseID, OldPrice, NewPrice, Memo, Staff, OperatorName, ref ErrorMessage);
+        }
+
+        // 保存调价单的同时把商品的零售价改为新价格
+        private bool WriteModifyPriceBill(string BillSQL, string BillID, DateTime ModifyDate, string MerchandiseID, decimal OldPrice, decimal NewPrice, string Memo, string Staff, string OperatorName, ref string ErrorMessage)
+        {
             try
             {
                 ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
-                    "begin; update 商品调价单 set 调价日期 = @p1, 商品内码 = @p2, 原价格 = @p3, 新价格 = @p4, 备注 = @p5, 经手人 = @p6, 操作员 = @p7 where 调价单编号 = @p0; " +
-                    "update 商品信息 set 零售价 = @p4 where 商品内码 = @p2; commit;",
+                    "begin; " + BillSQL + "update 商品信息 set 零售价 = @p4 where 商品内码 = @p2; commit;",
                     BillID, ModifyDate, MerchandiseID, OldPrice, NewPrice, Memo, Staff, OperatorName);
                 return true;
             }
