@@ -205,12 +205,15 @@ namespace Tests
         }
 
         [Fact]
-        public void ChatCheckReachesTheServiceWhileTheDiagramIsOpen()
+        public void ChatCheckReachesTheServiceWhileTheDiagramIsOpenAndMaximized()
         {
             UI.Run(() =>
             {
                 FormMain main = Start.Login(Start.NewMerchantID());
-                Assert.Contains(main.MdiChildren, f => f.Name == "FormMainDiagram" && f.Visible);
+                Form diagram = main.MdiChildren.Single(f => f.Name == "FormMainDiagram" && f.Visible);
+                diagram.WindowState = FormWindowState.Maximized; // what its title bar's maximize button does
+                Application.DoEvents();
+                Assert.Equal(FormWindowState.Normal, diagram.WindowState);
                 Tick(main, "timerChat");
                 Assert.Equal(600 * 1000, UI.Get<Timer>(main, "timerChat").Interval); // the service's answer sets the check cycle
                 Start.Quit(main);

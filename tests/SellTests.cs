@@ -124,6 +124,37 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void ASalesReceiptAndItsReturnsRefundMoveTheAccount()
+        {
+            UI.Run(() =>
+            {
+                string id = Start.NewMerchantID(), conn = Start.ConnectionString(id);
+                var main = Start.Login(id, paid: true);
+                PutProducts(conn, (10, 0));
+                ClassDataBase.Execute(conn, "insert into 资金账户 (账户名称, 初始余额) values ('现金', 100)");
+                OpenSale(main, "buttonNewSell", f =>
+                {
+                    AddLine(f, "A1", "2");
+                    UI.Type(f, "textBoxGatherMoney", "15");
+                    UI.Type(f, "textBoxAccount", "现金");
+                    UI.Click(f, "buttonSave");
+                });
+                // the return names its account before its line: the line's refund follows its total into the account
+                OpenSale(main, "buttonNewReturn", f =>
+                {
+                    UI.Type(f, "textBoxAccount", "现金");
+                    AddLine(f, "A1", "1");
+                    UI.Click(f, "buttonSave");
+                });
+
+                string error = "";
+                Assert.True(ClassStaticData.Account.Load(ref error));
+                Assert.Equal(105m, Convert.ToDecimal(ClassStaticData.Account.AccountListDS.Tables[0].Rows[0]["余额"]));
+                Start.Quit(main);
+            });
+        }
+
         private static decimal Number(string conn, string sql, params object[] args)
         {
             return Convert.ToDecimal(ClassDataBase.Scalar(conn, sql, args));

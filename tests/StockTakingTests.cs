@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ClassLibraryData;
@@ -212,6 +213,10 @@ namespace Tests
                     SelectProduct(f, "苹果");
                     Count("3"); // 累加
                     UI.Click(f, "buttonInputAmount");
+                    // the row shows the saved line, re-based on the book quantity 8 that the first posting left
+                    DataGridView grid = UI.Get<DataGridView>(f, "dataGridViewMerchandiseList");
+                    int row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["商品名称"].Value.ToString().Contains("苹果")).Index;
+                    Assert.Equal(new[] { 8m, 11m, 3m }, new[] { "账面数量", "盘点数量", "盈亏数量" }.Select(c => Convert.ToDecimal(grid[c, row].Value)));
                 });
                 book();
                 Assert.Contains("共记账 1 种商品", UI.Messages[3]);

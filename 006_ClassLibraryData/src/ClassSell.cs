@@ -7,12 +7,17 @@ namespace ClassLibraryData
 {
     /// <summary>
     /// 销售单、退货单：单据表头缓存 SellListDS，与其各行对应的明细对象 SellDetail（ClassLibraryOperation.Sell.ClassSellDetail）。
-    /// 金额带符号：退货单的总金额、收款金额为负数。每张单据在往来账目中记一笔应收（总金额 - 收款金额）。
+    /// 金额带符号：退货单的总金额、收款金额为负数。每张单据在往来账目中记一笔应收（总金额 - 收款金额），
+    /// 收款账户不空时在资金明细账中记一笔收款金额，单据类型为“销售单”。
     /// </summary>
     public class ClassSell
     {
         public DataSet SellListDS = new DataSet();
         public ArrayList SellDetail = new ArrayList();
+
+        // 资金明细账：按数据库中的表头（@p0 = 销售单编号）重记本单的收款
+        public const string AccountBookSQL = "delete from 资金明细账 where 单据类型 = '销售单' and 单据编号 = @p0;" +
+            "insert into 资金明细账 (账户名称, 日期, 单据类型, 单据编号, 金额) select 收款账户, 销售日期, '销售单', 销售单编号, 收款金额 from 销售单 where 销售单编号 = @p0 and 收款账户 <> '' and 收款金额 <> 0;";
 
         /// <summary>
         /// 装载全部销售单表头，并为每一行装载其明细。
@@ -87,6 +92,7 @@ namespace ClassLibraryData
                     "insert into 销售单 (销售单编号, 销售日期, 业务类型, 客户, 总金额, 收款金额, 收款账户, 经手人, 备注) values (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8)",
                     SellID, SellDate, Category, Customer, TotalMoney, GatherMoney, Account, Staff, Memo);
                 BookReceivable(SellID, SellDate, Customer, TotalMoney - GatherMoney);
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString, AccountBookSQL, SellID);
                 return true;
             }
             catch (Exception ex)
@@ -104,6 +110,7 @@ namespace ClassLibraryData
                     "update 销售单 set 销售日期 = @p1, 业务类型 = @p2, 客户 = @p3, 总金额 = @p4, 收款金额 = @p5, 收款账户 = @p6, 经手人 = @p7, 备注 = @p8 where 销售单编号 = @p0",
                     SellID, SellDate, Category, Customer, TotalMoney, GatherMoney, Account, Staff, Memo);
                 BookReceivable(SellID, SellDate, Customer, TotalMoney - GatherMoney);
+                ClassDataBase.Execute(ClassStaticData.LocalConnectionString, AccountBookSQL, SellID);
                 return true;
             }
             catch (Exception ex)
@@ -114,7 +121,7 @@ namespace ClassLibraryData
         }
 
         /// <summary>
-        /// 删除销售单，连同其明细、库存明细账记录和往来账目。
+        /// 删除销售单，连同其明细、库存明细账记录、往来账目和资金明细账记录。
         /// </summary>
         public bool Delete(string SellID, ref string ErrorMessage)
         {
@@ -124,6 +131,7 @@ namespace ClassLibraryData
                     "delete from 库存明细账 where 单据编号 = @p0 and 单据类型 in ('销售出库', '退货入库');" +
                     "delete from 销售单明细 where 销售单编号 = @p0;" +
                     "delete from 往来账目 where 单据类型 = '销售单' and 单据编号 = @p0;" +
+                    "delete from 资金明细账 where 单据类型 = '销售单' and 单据编号 = @p0;" +
                     "delete from 销售单 where 销售单编号 = @p0;COMMIT;", SellID);
                 return true;
             }

@@ -6,11 +6,13 @@ namespace ClassLibraryCommon
 {
     /// <summary>
     /// “请稍候”提示：Show 显示一个不抢焦点的小窗口，Hide 关闭它（之后可以再 Show）。
+    /// 窗口管理器仍把焦点交给它时（Mono），Hide 把键盘焦点还给 Show 时的活动窗口中的当前控件。
     /// </summary>
     public class ClassWaitMessage
     {
         private string Message;
         private FormWait WaitWindow = null;
+        private Form ActiveWindow = null;
 
         public ClassWaitMessage(string Message)
         {
@@ -21,6 +23,7 @@ namespace ClassLibraryCommon
         {
             if (WaitWindow == null)
             {
+                ActiveWindow = Form.ActiveForm;
                 WaitWindow = new FormWait(Message);
             }
             WaitWindow.Show();
@@ -34,6 +37,10 @@ namespace ClassLibraryCommon
                 WaitWindow.Close();
                 WaitWindow.Dispose();
                 WaitWindow = null;
+                if (ActiveWindow != null && !ActiveWindow.IsDisposed && ActiveWindow.ActiveControl != null)
+                {
+                    ActiveWindow.ActiveControl.Focus();
+                }
             }
         }
 

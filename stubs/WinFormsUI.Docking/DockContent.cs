@@ -1,7 +1,8 @@
 // Stand-in for DockPanel Suite's WinFormsUI.Docking.DockContent (see DESIGN.md, "Outside the project: stubs/").
 // A plain Form: Show(DockPanel) shows it as an MDI child of the form that holds the panel, filling that form's
-// MDI area and anchored to it; not maximized, since Mono puts a maximized child's window buttons into the main
-// menu strip, and the real suite leaves the main menu alone.
+// MDI area and anchored to it; never maximized (a maximize by its title bar's button or double-click comes back to
+// filling the area), since Mono puts a maximized child's window buttons into the main menu strip, and the real suite
+// leaves the main menu alone.
 // TabText is kept (it is the tab caption in the real suite, and nothing shows tabs here).
 using System.Linq;
 using System.Windows.Forms;
@@ -26,6 +27,17 @@ namespace WinFormsUI.Docking
             Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Show();
             Activate(); // brought to the front when shown again, as the real suite does
+        }
+
+        protected override void OnResize(System.EventArgs e)
+        {
+            base.OnResize(e);
+            if (MdiParent != null && WindowState == FormWindowState.Maximized)
+                BeginInvoke((System.Action)(() =>
+                {
+                    WindowState = FormWindowState.Normal;
+                    Bounds = MdiParent.Controls.OfType<MdiClient>().Single().ClientRectangle;
+                }));
         }
     }
 }

@@ -1802,17 +1802,13 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                         }
                         else
                         {
-                            // In this branch currentAmount is added to the shown values: counted
-                            // 10 and surplus −2, plus 3, become 13 and 1, while book stays the
-                            // same. The cells must already hold numbers, so this mode needs an
-                            // item counted before. A DBNull cell gives "" and decimal.Parse
-                            // throws.
-                            decimal currentCountedAmount = decimal.Parse(dataGridViewMerchandiseList["盘点数量", Row].Value.ToString()); 
-                            currentCountedAmount += currentAmount;
-                            dataGridViewMerchandiseList["盘点数量", Row].Value = currentCountedAmount;
-                            decimal Profit = decimal.Parse(dataGridViewMerchandiseList["盈亏数量", Row].Value.ToString());
-                            Profit += currentAmount;
-                            dataGridViewMerchandiseList["盈亏数量", Row].Value = Profit;
+                            // In this branch the row shows the saved line: Update adds currentAmount
+                            // to counted and surplus (10 and −2, plus 3, become 13 and 1), and on a
+                            // line already posted it also takes the current book quantity.
+                            DataRow savedLine = checkStorageDetailDS.Tables[0].Select("商品内码 = '" + merchandiseID.Replace("'", "''") + "'")[0];
+                            dataGridViewMerchandiseList["账面数量", Row].Value = savedLine["账面数量"];
+                            dataGridViewMerchandiseList["盘点数量", Row].Value = savedLine["盘点数量"];
+                            dataGridViewMerchandiseList["盈亏数量", Row].Value = savedLine["盈亏数量"];
                             break;
                         }
                     }

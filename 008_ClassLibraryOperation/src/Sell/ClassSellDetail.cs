@@ -80,12 +80,12 @@ namespace ClassLibraryOperation.Sell
             return Load(ref ErrorMessage);
         }
 
-        // 表头的总金额 = 各行金额之和（退货单为负数）；收款金额等于原总金额时随之变化
+        // 表头的总金额 = 各行金额之和（退货单为负数）；收款金额等于原总金额时随之变化，资金明细账随之重记
         private void UpdateTotalMoney()
         {
             string total = "(case when 业务类型 = '退货' then -1 else 1 end) * (select ifnull(sum(金额), 0) from 销售单明细 where 销售单编号 = @p0)";
             ClassDataBase.Execute(ClassStaticData.LocalConnectionString,
-                "update 销售单 set 收款金额 = case when 收款金额 = 总金额 then " + total + " else 收款金额 end, 总金额 = " + total + " where 销售单编号 = @p0", SellID);
+                "update 销售单 set 收款金额 = case when 收款金额 = 总金额 then " + total + " else 收款金额 end, 总金额 = " + total + " where 销售单编号 = @p0;" + ClassSell.AccountBookSQL, SellID);
         }
 
         public bool Update(int Number, string MerchandiseID, string MerchandiseName, string Unit, decimal RetailPrice, decimal SellPrice, decimal Amount, decimal Money, string SerialNumbers, out string ErrorMessage)
