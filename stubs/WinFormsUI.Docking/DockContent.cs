@@ -2,7 +2,8 @@
 // A plain Form: Show(DockPanel) shows it as an MDI child of the form that holds the panel, filling that form's
 // MDI area and anchored to it; never maximized (a maximize by its title bar's button or double-click comes back to
 // filling the area), since Mono puts a maximized child's window buttons into the main menu strip, and the real suite
-// leaves the main menu alone.
+// leaves the main menu alone. Only the document in front answers its buttons' Alt+letter keys: the real suite shows
+// one document of the area at a time, while Mono lets the main window search every MDI child for a mnemonic.
 // TabText is kept (it is the tab caption in the real suite, and nothing shows tabs here).
 using System.Linq;
 using System.Windows.Forms;
@@ -27,6 +28,11 @@ namespace WinFormsUI.Docking
             Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Show();
             Activate(); // brought to the front when shown again, as the real suite does
+        }
+
+        protected override bool ProcessMnemonic(char charCode)
+        {
+            return (MdiParent == null || MdiParent.ActiveMdiChild == this) && base.ProcessMnemonic(charCode);
         }
 
         protected override void OnResize(System.EventArgs e)
