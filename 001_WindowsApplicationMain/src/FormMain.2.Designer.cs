@@ -937,8 +937,15 @@ namespace WindowsApplicationMain
             {
                 ClassLibraryBaseInfo.Member.FormSetPresent FormSetPresentNew;
                 FormSetPresentNew = new ClassLibraryBaseInfo.Member.FormSetPresent();
-                FormSetPresentNew.MdiParent = this;
-                FormSetPresentNew.Show();
+                if (dockPanel.DocumentStyle == DocumentStyle.SystemMdi)
+                {
+                    FormSetPresentNew.MdiParent = this;
+                    FormSetPresentNew.Show();
+                }
+                else
+                {
+                    FormSetPresentNew.Show(dockPanel);
+                }
             }
         }
 
