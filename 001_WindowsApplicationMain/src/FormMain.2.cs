@@ -155,7 +155,7 @@ namespace WindowsApplicationMain
             for (int i = 0; i < MdiChildren.Length; i++)
             {
                 //判断要激活的窗口是否已经存在
-                if (MdiChildren[i].Name == "FormBack")
+                if (MdiChildren[i].Name == "FormBank")
                 {
                     MdiChildren[i].Activate();
                     return;
