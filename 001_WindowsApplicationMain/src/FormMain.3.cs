@@ -713,6 +713,8 @@ namespace WindowsApplicationMain
 
                     string EvaluateBillCode = "";
                     string SendMessageman = "";
+                    //暂停检查留言
+                    timerChat.Stop();
                     for (int i = 0; i < rows.Length; i++)
                     {
                         EvaluateBillCode = rows[i]["标识码"].ToString();
@@ -726,6 +728,8 @@ namespace WindowsApplicationMain
                             frmEvaluateKF.ShowDialog((IWin32Window)this);
                         }
                     }
+                    //重新启动检查留言
+                    timerChat.Start();
                 }
 
 
