@@ -678,7 +678,7 @@ namespace WindowsApplicationMain
         private void toolStripStatusLabelAD_Click(object sender, EventArgs e)
         {
             string url = "";
-            if (ClassLibraryData.ClassStaticData.CurrentLink.ToUpper().IndexOf("HTTP://") >= 0)
+            if (ClassLibraryData.ClassStaticData.CurrentLink.ToUpper().IndexOf("HTTP://") >= 0 || ClassLibraryData.ClassStaticData.CurrentLink.ToUpper().IndexOf("HTTPS://") >= 0)
             {
                 url = ClassLibraryData.ClassStaticData.CurrentLink;
             }
