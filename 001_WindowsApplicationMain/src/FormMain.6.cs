@@ -555,10 +555,16 @@ namespace WindowsApplicationMain
         {
             // The timer is switched off while the check runs and back on afterwards, which
             // restarts its interval from the end of the check. If CheckMemo throws, the timer
-            // stays off and no further reminders appear.
+            // is still switched back on so later reminders keep appearing.
             timerMemo.Enabled = false;
-            CheckMemo();
-            timerMemo.Enabled = true;
+            try
+            {
+                CheckMemo();
+            }
+            finally
+            {
+                timerMemo.Enabled = true;
+            }
         }
 
         /// <summary>
