@@ -138,7 +138,7 @@ namespace WindowsApplicationMain
         {
             //10分钟后刷新网页。
             Thread.Sleep(600000);
-            webBrowserQQ.Refresh(WebBrowserRefreshOption.Completely);
+            this.BeginInvoke((MethodInvoker)delegate { webBrowserQQ.Refresh(WebBrowserRefreshOption.Completely); });
         }
         private void Do加载手机短信功能参数()
         {
@@ -798,6 +798,7 @@ namespace WindowsApplicationMain
             WindowsApplicationMain.File.FormChangePassword ChangePasswordForm;
             ChangePasswordForm = new WindowsApplicationMain.File.FormChangePassword();
             ChangePasswordForm.ShowDialog(this);
+            ChangePasswordForm.Dispose();
         }
 
         private void 退出ToolStripMenuItem_Click(object sender, System.EventArgs e)
