@@ -125,6 +125,10 @@ namespace WindowsApplicationMain.库存预警
                     {
                         this.tabControl右侧预警数据区域.TabPages[i].ImageIndex = 0;
                     }
+                    else
+                    {
+                        this.tabControl右侧预警数据区域.TabPages[i].ImageIndex = -1;
+                    }
                 }
                 return;
             }
@@ -415,11 +419,11 @@ namespace WindowsApplicationMain.库存预警
             LoadMerchandiseWarehouseAlertInfo();
 
             //选择商品树“商品分类”节点下的一级节点
-            if (treeViewCategory.Nodes[0].Nodes.Count > 0)
+            if (treeViewCategory.Nodes.Count > 0 && treeViewCategory.Nodes[0].Nodes.Count > 0)
             {
                 treeViewCategory.SelectedNode = treeViewCategory.Nodes[0].Nodes[0];
             }
-            else
+            else if (treeViewCategory.Nodes.Count > 0)
             {
                 treeViewCategory.SelectedNode = treeViewCategory.Nodes[0];
             }
@@ -485,7 +489,7 @@ namespace WindowsApplicationMain.库存预警
                     for (int k = 2; k < tempDS.Tables[0].Columns.Count - 1; k++)
                     {
                         tempWarehouseName = tempDS.Tables[0].Columns[k].ColumnName;
-                        tempLowLimitAmount = decimal.Parse(tempDS.Tables[0].Rows[i][k].ToString());
+                        tempLowLimitAmount = tempDS.Tables[0].Rows[i].IsNull(k) ? 0.0M : decimal.Parse(tempDS.Tables[0].Rows[i][k].ToString());
                         DataRow[] tempRows = tempModelDT.Select("商品内码='" + tempMerchandiseNeiMa + "' and 仓库简称='" + tempWarehouseName + "'");
                         if (tempRows.Length > 0)
                         {
@@ -602,10 +606,11 @@ namespace WindowsApplicationMain.库存预警
                     {
                         vendorName = fsv.Tag.ToString();
                     }
+                    fsv.Dispose();
                 }
 
                 //当选择“全部仓库”选项卡时
-                if (this.tabControl右侧预警数据区域.SelectedTab.Text.Equals("全部仓库"))
+                if (dr == DialogResult.OK && this.tabControl右侧预警数据区域.SelectedTab.Text.Equals("全部仓库"))
                 {
                     FormSelectWarehouse fsw = new FormSelectWarehouse();
                     dr = fsw.ShowDialog(this);
@@ -619,6 +624,7 @@ namespace WindowsApplicationMain.库存预警
                             tempDRS[i]["仓库"] = warehouse;
                         }
                     }
+                    fsw.Dispose();
                 }
 
                 if (dr == DialogResult.OK)
@@ -786,6 +792,7 @@ namespace WindowsApplicationMain.库存预警
             dgvtcmS1z6.ReadOnly = true;
 
             dgvtcmS1z7.DataPropertyName = "商品名称";
+            dgvcsS3 = new DataGridViewCellStyle();
             dgvcsS3.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dgvcsS3.FormatProvider = new System.Globalization.CultureInfo("zh-CN");
             dgvtcmS1z7.DefaultCellStyle = dgvcsS3;
@@ -823,8 +830,6 @@ namespace WindowsApplicationMain.库存预警
 
             ((ISupportInitialize)(tempDG)).BeginInit();
 
-            this.tabPageModel.Controls.Add(tempDG);
-            tempDG = new DataGridView();
             tempDG.AllowUserToAddRows = false;
             tempDG.AllowUserToDeleteRows = false;
             dgvcsS1.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
@@ -863,6 +868,7 @@ namespace WindowsApplicationMain.库存预警
             // Without this the grid would add a column for every table field. With it, only these
             // seven columns show, bound by DataPropertyName.
             tempDG.AutoGenerateColumns = false;
+            ((ISupportInitialize)(tempDG)).EndInit();
 
             // Grids built in code get no designer wiring, so both handlers are attached here.
             tempDG.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridViewAlert_DataError);
