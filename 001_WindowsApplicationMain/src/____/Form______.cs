@@ -97,11 +97,11 @@ namespace WindowsApplicationMain.库存预警
                 // so the ID and the state are restored further down and must stay after this line.
                 this.textBoxShortName.Text = currentRow["商品名称"].ToString();
 
-                // "0.##" rounds to two decimals for display, so 3.456 shows as "3.46".
-                // UpdateModifyBill parses this text again, so saving the slip stores 3.46.
-                this.textBoxOldPrice.Text = decimal.Parse(currentRow["原价格"].ToString()).ToString("0.##");
+                // "0.00####" keeps up to six decimals for display, so 3.456 shows as "3.456".
+                // UpdateModifyBill parses this text again, so saving the slip stores the same value.
+                this.textBoxOldPrice.Text = decimal.Parse(currentRow["原价格"].ToString()).ToString("0.00####");
 
-                this.textBoxNewPrice.Text = decimal.Parse(currentRow["新价格"].ToString()).ToString("0.##");
+                this.textBoxNewPrice.Text = decimal.Parse(currentRow["新价格"].ToString()).ToString("0.00####");
 
                 this.textBoxMemo.Text = currentRow["备注"].ToString();
 
@@ -730,6 +730,7 @@ namespace WindowsApplicationMain.库存预警
 
                 // The row is updated only after the server update succeeds.
                 this.currentRow["商品内码"] = strOldMerchandiseID;
+                this.currentRow["商品名称"] = this.textBoxShortName.Text.Trim();
                 this.currentRow["原价格"] = decimalOldPrice ;
                 this.currentRow["新价格"] = decimalNewPrice;
                 this.currentRow["备注"] = strMemo;
@@ -926,10 +927,10 @@ namespace WindowsApplicationMain.库存预警
         /// <param name="e"></param>
         private void Form商品调价详情_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && !this.textBoxShortName.Focused)
             {
-                // This turns Enter into Tab on every control. It relies on KeyPreview being set in
-                // the Shown handler.
+                // This turns Enter into Tab on every control except the name box, whose KeyPress
+                // moves focus itself. It relies on KeyPreview being set in the Shown handler.
                 SendKeys.Send("{TAB}");
             }
         }
