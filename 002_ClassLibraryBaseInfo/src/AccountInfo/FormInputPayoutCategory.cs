@@ -113,6 +113,7 @@ namespace ClassLibraryBaseInfo.AccountInfo
             if (ErrorMessage == "")
             {
                 ClassLibraryCommon.ClassWaitMessage ClassSendMessage = new ClassLibraryCommon.ClassWaitMessage("正在保存数据，请稍候......");
+                ClassSendMessage.Show();
                 if (this.SavePayoutBaseInfo(ref ErrorMessage))
                 {
                     ClassSendMessage.Hide();
