@@ -112,7 +112,10 @@ namespace ClassLibraryBaseInfo.BargainerInfo
 
                 // Needs at least one item, since setting index 0 on an empty ComboBox throws. The
                 // selection also fires SelectedIndexChanged, which loads the amount for that item.
-                comboBoxBargainer.SelectedIndex = 0;
+                if (comboBoxBargainer.Items.Count > 0)
+                {
+                    comboBoxBargainer.SelectedIndex = 0;
+                }
                 comboBoxBargainer.Focus();
             }
         }
@@ -326,6 +329,10 @@ namespace ClassLibraryBaseInfo.BargainerInfo
                     objFormMemberBaseInfo.WindowState = FormWindowState.Normal;
                     objFormMemberBaseInfo.StartPosition = FormStartPosition.CenterScreen;
                     objFormMemberBaseInfo.ShowDialog(this);
+                    if (ClassStaticData.ChoosedMemberID == "")      //未选择会员
+                    {
+                        return;
+                    }
 
                     // Setting Text fires comboBoxBargainer_TextChanged. That handler may ask to
                     // save a pending edit before the member's amount replaces it.
@@ -629,7 +636,9 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             {
                 waitMessage.Hide();
                 isUserOpertate = false;
-                textBoxMoney.Text = GetMemberBookInit(BargainerName).ToString("0.00####");
+                decimal memberInitMoney = GetMemberBookInit(BargainerName);
+                textBoxMoney.Text = memberInitMoney.ToString("0.00####");
+                SavedInitMoney = memberInitMoney;
                 isUserOpertate = true;
             }
             else
@@ -944,6 +953,10 @@ namespace ClassLibraryBaseInfo.BargainerInfo
                                 returnValue = true;
                                 DataModified = false;
 
+                            }
+                            else
+                            {
+                                ClassStaticData.ShowMessage(this, message, "保存失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                         }
                         else
