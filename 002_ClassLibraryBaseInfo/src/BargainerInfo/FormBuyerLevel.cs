@@ -385,7 +385,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             string ErrTxt = "";
             // The index is captured before the reload because rebinding the grid resets the
             // current cell. Afterwards the selection follows the moved row to i - 1.
-            int i = this.dataGridViewList.CurrentCellAddress.Y;
+            int i = this.dataGridViewList.CurrentRow == null ? -1 : DS.Tables[0].Rows.IndexOf(((DataRowView)this.dataGridViewList.CurrentRow.DataBoundItem).Row);
             if (ClassStaticData.BuyerLevel.MoveUp(i, ref ErrTxt))
             {
                 RefreshBuyerLevelList();
@@ -414,7 +414,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             string ErrTxt = "";
             // The index is captured before the reload, and the selection then follows the row to i
             // + 1.
-            int i = this.dataGridViewList.CurrentCellAddress.Y;
+            int i = this.dataGridViewList.CurrentRow == null ? -1 : DS.Tables[0].Rows.IndexOf(((DataRowView)this.dataGridViewList.CurrentRow.DataBoundItem).Row);
             if (ClassStaticData.BuyerLevel.MoveDown(i, ref ErrTxt))
             {
                 RefreshBuyerLevelList();
