@@ -75,6 +75,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
                 e.Handled = true;
                 ClassLibraryHelp.Help.FormHelp f = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim());
                 f.ShowDialog();
+                f.Dispose();
             }
         }
 
@@ -114,6 +115,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             e.Cancel = true;
             ClassLibraryHelp.Help.FormHelp f = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim());
             f.ShowDialog();
+            f.Dispose();
         }
         #region Windows 窗体设计器生成的代码
 
