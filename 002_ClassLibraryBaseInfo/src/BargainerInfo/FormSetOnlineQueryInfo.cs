@@ -128,7 +128,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
                     ClassStaticData.ShowMessage(this, message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return b;
                 }
-                else if (!onLinePwd.Equals(this.textBoxOnlineRepeatePwd.Text))
+                else if (!onLinePwd.Equals(this.textBoxOnlineRepeatePwd.Text.Trim()))
                 {
                     ClassStaticData.ShowMessage(this, "您两次输入的密码不一致。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return b;
@@ -315,6 +315,7 @@ namespace ClassLibraryBaseInfo.BargainerInfo
             // The help topic is looked up by the form title.
             FormHelp fh = new FormHelp(this.Text.Trim());
             fh.ShowDialog();
+            fh.Dispose();
         }
 
         /// <summary>
