@@ -348,7 +348,7 @@ namespace ClassLibraryBaseInfo.Member
                         break;
 
                     case DialogResult.No:
-                        this.DialogResult = DialogResult.OK;
+                        this.DialogResult = DialogResult.Cancel;
                         break;
 
                     case DialogResult.Cancel:
@@ -384,7 +384,7 @@ namespace ClassLibraryBaseInfo.Member
                                                         "根据您现在输入的“折扣”计算得到的“会员价”已经低于最低售价，您是否需要修改？",
                                                         "低价警告",
                                                         MessageBoxButtons.YesNo,
-                                                        MessageBoxIcon.Question) == DialogResult.No)
+                                                        MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             this.textBoxDiscount.SelectAll();
                             this.textBoxDiscount.Focus();
@@ -439,7 +439,7 @@ namespace ClassLibraryBaseInfo.Member
                                                         "您现在输入的“会员价”已经低于最低售价，您是否需要修改？",
                                                         "低价警告",
                                                         MessageBoxButtons.YesNo,
-                                                        MessageBoxIcon.Question) == DialogResult.No)
+                                                        MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             this.textBoxPrice.SelectAll();
                             this.textBoxPrice.Focus();
