@@ -74,14 +74,14 @@ namespace ClassLibraryBaseInfo.Member
                 + "\n3.点选一个商品，然后按CTRL+A键，则当前类下的所有商品都被选中\n";
 
             this.toolTip.SetToolTip(this.labelIntegralRateBefore, strNotice);
-            // 5 × 60 × 1000 = 300000 ms keeps the long notice up for five minutes.
-            this.toolTip.AutoPopDelay = 5 * 60 * 1000;          // 5 mins
+            // Int16.MaxValue (32767 ms) is the longest display time the tooltip accepts, keeping the long notice up as long as possible.
+            this.toolTip.AutoPopDelay = Int16.MaxValue;          // max
 
             this.toolTip1.SetToolTip(this.textBoxIntegralRate, strNotice);
-            this.toolTip1.AutoPopDelay = 5 * 60 * 1000;         // 5 mins
+            this.toolTip1.AutoPopDelay = Int16.MaxValue;         // max
 
             this.toolTip2.SetToolTip(this.labelIntegralRateAfter, strNotice);
-            this.toolTip2.AutoPopDelay = 5 * 60 * 1000;         // 5 mins
+            this.toolTip2.AutoPopDelay = Int16.MaxValue;         // max
         }
 
         private void FormSetIntegralRate_Activated(object sender, System.EventArgs e)
