@@ -27,6 +27,7 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
         private TreeNode LastNode = new TreeNode();
         private System.Drawing.Color InintedColor = Color.LightGreen;
         private System.Drawing.Color UnInitedColor = Color.Black;
+        private Font NodeFontBold = null;
 
         private bool ManageButtonState = true;
 
@@ -209,12 +210,14 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
                     }
                     else
                     {
+                        WaitMessage.Hide();
                         ClassStaticData.ShowMessage(this, s, "装载商品分类信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         Close();
                     }
                 }
                 else
                 {
+                    WaitMessage.Hide();
                     ClassStaticData.ShowMessage(this, s, "装载商品基本信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     Close();
                 }
@@ -263,7 +266,11 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
             this.treeViewMerchandise.Nodes.Clear();
 
             TreeNode MyRootNode = new TreeNode();
-            Font MyFontBold = new Font(this.Font, FontStyle.Bold);
+            if (NodeFontBold == null)
+            {
+                NodeFontBold = new Font(this.Font, FontStyle.Bold);
+            }
+            Font MyFontBold = NodeFontBold;
             MyRootNode.NodeFont = MyFontBold;
             MyRootNode.Name = ClassStaticData.merchandiseTreeRootNodeName;
             MyRootNode.Text = ClassStaticData.merchandiseTreeRootNodeName;
@@ -289,7 +296,7 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
             if (parentNode.Text == ClassStaticData.merchandiseTreeRootNodeName && parentNode.Nodes.Count == 0)
             {
                 TreeNode MyNode = new TreeNode();
-                Font MyFontBold = new Font(this.Font, FontStyle.Bold);
+                Font MyFontBold = NodeFontBold;
                 MyNode.NodeFont = MyFontBold;
                 MyNode.Name = categoryCode;
                 MyNode.Text = categoryName;
@@ -315,7 +322,7 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
             if (!FoundParent)
             {
                 TreeNode MyNode = new TreeNode();
-                Font MyFontBold = new Font(this.Font, FontStyle.Bold);
+                Font MyFontBold = NodeFontBold;
                 MyNode.NodeFont = MyFontBold;
                 MyNode.Name = categoryCode;
                 MyNode.Text = categoryName;
@@ -407,7 +414,7 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
 
         private void ClearNodeColor(TreeNode currentNode)
         {
-            currentNode.ForeColor = Color.Black;
+            currentNode.ForeColor = this.UnInitedColor;
             if (currentNode.Parent != null)
             {
                 this.ClearNodeColor(currentNode.Parent);
@@ -559,7 +566,7 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
 
         private void treeViewMerchandise_DoubleClick(object sender, EventArgs e)
         {
-            string MerchandiseName = this.treeViewMerchandise.SelectedNode.FullPath;
+            string MerchandiseName = this.treeViewMerchandise.SelectedNode == null ? "" : this.treeViewMerchandise.SelectedNode.FullPath;
             this.GetUserSelect(ref this.choosedRoot, ref this.currentCategoryCode, ref this.currentMerchandiseID);
             if (this.currentMerchandiseID != "")
             {
@@ -611,9 +618,13 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
             if (selectedNode != null)
             {
                 // 选择了词条
-                if (selectedNode.Name == "\\")
+                if (selectedNode.Name.StartsWith("\\"))
                 {
-                    MerchandiseName = selectedNode.Text;
+                    DataRow[] MyRow = ClassStaticData.MerchandiseInfo.MerchandiseListDS.Tables[0].Select("商品内码='" + selectedNode.Name.Substring(1) + "'");
+                    if (MyRow.Length > 0)
+                    {
+                        MerchandiseName = MyRow[0]["商品名称"].ToString();
+                    }
                 }
             }
             return MerchandiseName;
@@ -839,6 +850,10 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && NodeFontBold != null)
+            {
+                NodeFontBold.Dispose();
             }
             base.Dispose(disposing);
         }
