@@ -129,7 +129,7 @@ namespace ClassLibraryMerchandiseInfo
             }
             string memo = this.richTextBoxMemo.Text.Trim();
             string PicUrl = this.textBoxPictureURL.Text.Trim();
-            if (PicUrl.IndexOf(ClassStaticData.SystemParameter.MerchandisePicturePathRoot) >= 0)
+            if (PicUrl.StartsWith(ClassStaticData.SystemParameter.MerchandisePicturePathRoot))
             {
                 PicUrl = PicUrl.Remove(0, ClassStaticData.SystemParameter.MerchandisePicturePathRoot.Length);
             }
@@ -275,7 +275,7 @@ namespace ClassLibraryMerchandiseInfo
             }
             string memo = this.richTextBoxMemo.Text.Trim();
             string PicUrl = this.textBoxPictureURL.Text.Trim();
-            if (PicUrl.IndexOf(ClassStaticData.SystemParameter.MerchandisePicturePathRoot) >= 0)
+            if (PicUrl.StartsWith(ClassStaticData.SystemParameter.MerchandisePicturePathRoot))
             {
                 PicUrl = PicUrl.Remove(0, ClassStaticData.SystemParameter.MerchandisePicturePathRoot.Length);
             }
@@ -538,12 +538,12 @@ namespace ClassLibraryMerchandiseInfo
                 this.OldIntegralState = "是";
             }
             this.OldIntegralprice = 0M;
-            if (ClassData.IsValidNumber(this.textBoxIntegralPrice.Text))
+            if (this.radioButtonIntegral.Checked && ClassData.IsValidNumber(this.textBoxIntegralPrice.Text))
             {
                 this.OldIntegralprice = decimal.Parse(this.textBoxIntegralPrice.Text);
             }
             this.OldIntegralRate = decimal.Negate(1M);
-            if (ClassData.IsValidNumber(this.textBoxIntegralRate.Text.Trim()))
+            if (this.radioButtonIntegral.Checked && ClassData.IsValidNumber(this.textBoxIntegralRate.Text.Trim()))
             {
                 this.OldIntegralRate = decimal.Parse(this.textBoxIntegralRate.Text.Trim());
             }
