@@ -376,15 +376,14 @@ namespace ClassLibraryMerchandiseInfo
                 textBoxMerchandiseCode.Text = getNewMerchandiseCode();
             }
 
-            // SelectedIndex 0 assumes each attribute list loaded at least one item. An empty list
-            // throws here.
-            comboBoxUnit.SelectedIndex = 0;
-            comboBoxSize.SelectedIndex = 0;
-            comboBoxColor.SelectedIndex = 0;
-            comboBoxSpecification.SelectedIndex = 0;
-            comboBoxModel.SelectedIndex = 0;
-            comboBoxVendor.SelectedIndex = 0;
-            comboBoxBand.SelectedIndex = 0;
+            // SelectedIndex 0 is set only for attribute lists that loaded at least one item.
+            if (comboBoxUnit.Items.Count > 0) comboBoxUnit.SelectedIndex = 0;
+            if (comboBoxSize.Items.Count > 0) comboBoxSize.SelectedIndex = 0;
+            if (comboBoxColor.Items.Count > 0) comboBoxColor.SelectedIndex = 0;
+            if (comboBoxSpecification.Items.Count > 0) comboBoxSpecification.SelectedIndex = 0;
+            if (comboBoxModel.Items.Count > 0) comboBoxModel.SelectedIndex = 0;
+            if (comboBoxVendor.Items.Count > 0) comboBoxVendor.SelectedIndex = 0;
+            if (comboBoxBand.Items.Count > 0) comboBoxBand.SelectedIndex = 0;
             // New items earn points by default.
             radioButtonIntegral.Checked = true;
 
@@ -692,7 +691,7 @@ namespace ClassLibraryMerchandiseInfo
                     PicURL = ClassLibraryData.ClassStaticData.SystemParameter.MerchandisePicturePathRoot + PicURL;
                     if (System.IO.File.Exists(PicURL))
                     {
-                        pictureBoxMerchandise.Image = System.Drawing.Image.FromFile(PicURL);
+                        pictureBoxMerchandise.Image = LoadPictureFromFile(PicURL);
                     }
                     else if(System.IO.File.Exists(ClassLibraryData.ClassStaticData.SystemParameter.MerchandiseNotPictureURL))
                     {
@@ -705,7 +704,7 @@ namespace ClassLibraryMerchandiseInfo
                 PicURL = ClassLibraryData.ClassStaticData.SystemParameter.MerchandisePicturePathRoot + PicURL;
                 if (System.IO.File.Exists(PicURL))
                 {
-                    pictureBoxMerchandise.Image = System.Drawing.Image.FromFile(PicURL);
+                    pictureBoxMerchandise.Image = LoadPictureFromFile(PicURL);
                 }
                 else if (System.IO.File.Exists(ClassLibraryData.ClassStaticData.SystemParameter.MerchandiseNotPictureURL))
                 {
@@ -723,6 +722,14 @@ namespace ClassLibraryMerchandiseInfo
             // The text box shows the full local path with the root prefixed, or the raw URL for
             // web pictures.
             textBoxPictureURL.Text = PicURL;
+        }
+
+        private static System.Drawing.Image LoadPictureFromFile(string path)
+        {
+            using (System.Drawing.Image image = System.Drawing.Image.FromFile(path))
+            {
+                return new System.Drawing.Bitmap(image);
+            }
         }
 
         private void SetCodeInfo(string barCode, string storageCode, string aidCode)
@@ -806,7 +813,7 @@ namespace ClassLibraryMerchandiseInfo
             {
                 textBoxREFCost.Text = ClassLibraryCommon.ClassData.MoneyFormat(REFCostString);
             }
-            else
+            else if (REFCostString.Length > 0)
                 this.protectedREFCost = Decimal.Parse(REFCostString);
             textBoxRetailPrice.Text = ClassLibraryCommon.ClassData.MoneyFormat(retailPriceString);
             textBoxMinPrice.Text = ClassLibraryCommon.ClassData.MoneyFormat(minPriceString);
