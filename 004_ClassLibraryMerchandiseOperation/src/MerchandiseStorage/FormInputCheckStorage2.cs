@@ -1458,6 +1458,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                     if (!ClassLibraryData.ClassStaticData.currentStaffModifyDatePermission)
                     {
                         this.dateTimePickerCheckDate.Value = ClassLibraryData.ClassStaticData.GetServerDateTime();
+                        CheckStorageDate = this.dateTimePickerCheckDate.Value;
                     }
                     // The placeholder text asks for a generated number. On failure the text goes
                     // back to the placeholder, which makes the test below skip the save.
@@ -1471,6 +1472,8 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                         else
                         {
                             textBoxCheckStorageID.Text = "自动生成盘点表编号";
+                            CheckStorageID = "自动生成盘点表编号";
+                            WaitForm.Hide();
                             ClassStaticData.ShowMessage(this, ErrorString, "获得盘表单编号失败",
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             textBoxCheckStorageID.SelectAll();
@@ -1782,11 +1785,12 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
             }
             if (Successful)
             {
-                // displayDS is replaced by a new DataSet that the grid is not bound to. The loop
-                // below patches the visible row cell by cell so the grid agrees with the new
-                // detail copy.
+                // A new DataSet is built from the detail copy, and displayDS then returns to the
+                // DataSet the grid is bound to. The loop below patches the visible row cell by
+                // cell so the grid agrees with the new detail copy.
                 checkStorageDetailDS = currentCheckStorageDetail.CheckStorageDetailListDS.Copy();
                 displayDS = GetDisplayDS(ClassStaticData.MerchandiseInfo.MerchandiseListDSByFilter, this.checkStorageDetailDS);
+                displayDS = dataGridViewMerchandiseList.DataSource as DataSet ?? displayDS;
 
                 for (int Row = 0; Row < dataGridViewMerchandiseList.RowCount; Row++)
                 {
@@ -1913,6 +1917,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
             {
                 this.checkStorageDetailDS = currentCheckStorageDetail.CheckStorageDetailListDS.Copy();
                 displayDS = GetDisplayDS(ClassStaticData.MerchandiseInfo.MerchandiseListDSByFilter, checkStorageDetailDS);
+                displayDS = dataGridViewMerchandiseList.DataSource as DataSet ?? displayDS;
                 for (int Row = 0; Row < dataGridViewMerchandiseList.RowCount; Row++)
                 {
                     string MerchandiseID = dataGridViewMerchandiseList["商品内码", Row].Value.ToString();
@@ -1974,6 +1979,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                 {
                     this.checkStorageDetailDS = currentCheckStorageDetail.CheckStorageDetailListDS.Copy();
                     displayDS = GetDisplayDS(ClassStaticData.MerchandiseInfo.MerchandiseListDSByFilter, checkStorageDetailDS);
+                    displayDS = dataGridViewMerchandiseList.DataSource as DataSet ?? displayDS;
                 }
             }
             return Successful;
@@ -2143,7 +2149,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                 if (MerchandiseRows.Length > 0)
                 {
                     string Warehouse = this.comboBoxWarehouse.Text.Trim();
-                    if (Warehouse == "- 请选择 -")
+                    if (Warehouse == "- 请选择 -" || Warehouse == "- 请输入或选择 -")
                     {
                         // A blank line is printed for the warehouse so it can be filled in by
                         // hand.
@@ -2386,6 +2392,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                     }
 
                     displayDS = GetDisplayDS(ClassStaticData.MerchandiseInfo.MerchandiseListDSByFilter, this.checkStorageDetailDS);
+                    displayDS = dataGridViewMerchandiseList.DataSource as DataSet ?? displayDS;
                     DeleteSelectedRows(deletedIDs);
                     // Removing rows can clear the selection. The last row is then selected so
                     // keyboard actions still have a target.
@@ -2891,6 +2898,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                         {
                             int Row = dataGridViewMerchandiseList.CurrentCellAddress.Y;
                             merchandiseID = dataGridViewMerchandiseList["商品内码", Row].Value.ToString();
+                            unitName = ClassStaticData.MerchandiseInfo.GetMerchandiseUnit(merchandiseID);
                             FormInputCheckStorageAmount2 Window = new FormInputCheckStorageAmount2(this, currentCheckStorageID,
                                 warehouse, merchandiseID, unitName);
                             Window.ShowDialog();
@@ -3014,7 +3022,8 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
         {
             // No lookup runs without a real warehouse. The thread is a background thread, so it
             // does not keep the process alive after the form closes.
-            if (!this.CurrentWarehouse.Equals("") && !this.CurrentWarehouse.Equals("- 请选择 -"))
+            if (!this.CurrentWarehouse.Equals("") && !this.CurrentWarehouse.Equals("- 请选择 -")
+                && !this.CurrentWarehouse.Equals("- 请输入或选择 -"))
             {
                 Thread FillThread = new Thread(new ThreadStart(GetBalance));
                 FillThread.IsBackground = true;
@@ -3032,17 +3041,42 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
             // quantity.
             try
             {
-                for (int RowIndex = 0; RowIndex < displayDS.Tables[0].Rows.Count; RowIndex++)
+                DataTable balanceTable = null;
+                string warehouse = "";
+                List<DataRow> uncountedRows = new List<DataRow>();
+                List<string> uncountedIDs = new List<string>();
+                this.Invoke((MethodInvoker)delegate
                 {
-                    if (displayDS.Tables[0].Rows[RowIndex]["盘点数量"] == System.DBNull.Value)
+                    balanceTable = displayDS.Tables[0];
+                    warehouse = this.CurrentWarehouse;
+                    for (int RowIndex = 0; RowIndex < balanceTable.Rows.Count; RowIndex++)
                     {
-                        merchandiseID = displayDS.Tables[0].Rows[RowIndex]["商品内码"].ToString();
-                        DataSet tempDS = new DataSet();
-                        string errorMessage = "";
-                        if (ClassStaticData.MerchandiseStorage.GetMerchandiseStorageBalanceList(merchandiseID, ref tempDS, ref errorMessage))
+                        if (balanceTable.Rows[RowIndex]["盘点数量"] == System.DBNull.Value)
                         {
-                            displayDS.Tables[0].Rows[RowIndex]["账面数量"] = ComputeBalance(this.CurrentWarehouse, tempDS);
+                            uncountedRows.Add(balanceTable.Rows[RowIndex]);
+                            uncountedIDs.Add(balanceTable.Rows[RowIndex]["商品内码"].ToString());
                         }
+                    }
+                });
+                for (int Index = 0; Index < uncountedRows.Count; Index++)
+                {
+                    merchandiseID = uncountedIDs[Index];
+                    DataSet tempDS = new DataSet();
+                    string errorMessage = "";
+                    if (ClassStaticData.MerchandiseStorage.GetMerchandiseStorageBalanceList(merchandiseID, ref tempDS, ref errorMessage))
+                    {
+                        decimal balance = ComputeBalance(warehouse, tempDS);
+                        DataRow balanceRow = uncountedRows[Index];
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            if (balanceTable == displayDS.Tables[0] && warehouse.Equals(this.CurrentWarehouse)
+                                && checkBoxShowBalance.Checked
+                                && balanceRow.RowState != DataRowState.Deleted && balanceRow.RowState != DataRowState.Detached
+                                && balanceRow["盘点数量"] == System.DBNull.Value)
+                            {
+                                balanceRow["账面数量"] = balance;
+                            }
+                        });
                     }
                 }
             }
@@ -3429,7 +3463,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                                 string warehouse = this.comboBoxWarehouse.Text.Trim();
                                 string unitName = "";
                                 // This iterates a copy because each SaveCheckStorageDetail call
-                                // replaces displayDS.
+                                // changes displayDS.
                                 DataSet displayDS1 = displayDS.Copy();
                                 string merchandiseName = "";
                                 decimal countSum = 0;
@@ -3458,7 +3492,9 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                                     {
                                         countSum = 0;
                                     }
-                                    amount = GetBalance(warehouse, merchandiseID, ref errorMessage);
+                                    string balanceError = "";
+                                    amount = GetBalance(warehouse, merchandiseID, ref balanceError);
+                                    errorMessage += balanceError;
                                     // Items are saved in "正常" mode, which adds a new detail row.
                                     // An item already on the sheet makes the add fail, and the
                                     // primary-key text tested below turns that into the "already
