@@ -989,9 +989,14 @@ namespace ClassLibraryMerchandiseOperation.Redeploy
                     ClearAll();
 
                     ClassLibraryOperation.Redeploy.ClassRedeployDetail myDetail = (ClassLibraryOperation.Redeploy.ClassRedeployDetail)ClassLibraryData.ClassStaticData.Redeploy.RedeployDetail[OperatingRedeployRow];
+                    ParentWindow.DataModified = true;
                     if (ClassLibraryData.ClassStaticData.currentStaffViewCostPermission == true)
                     {
                         ParentWindow.textBoxMoney.Text = myDetail.TotalMoney().ToString("0.00");
+                    }
+                    else
+                    {
+                        ParentWindow.protectedTotalMoney = myDetail.TotalMoney();
                     }
                     ParentWindow.SelectRow(SavedNumber);
 
@@ -1171,6 +1176,7 @@ namespace ClassLibraryMerchandiseOperation.Redeploy
             textBoxAmount.Text = "";
             textBoxMoney.Text = "";
             textBoxStorageAmount.Text = "";
+            protectedPrice = 0;
             merchandiseNameState = "空";
         }
         #endregion
@@ -1243,6 +1249,7 @@ namespace ClassLibraryMerchandiseOperation.Redeploy
                 // entering a new one can lead to different help pages.
                 ClassLibraryHelp.Help.FormHelp aForm = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim());
                 aForm.ShowDialog();
+                aForm.Dispose();
             }
         }
         #endregion
@@ -1388,6 +1395,7 @@ namespace ClassLibraryMerchandiseOperation.Redeploy
             // Uses the same title-based help lookup as F1.
             ClassLibraryHelp.Help.FormHelp aForm = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim());
             aForm.ShowDialog();
+            aForm.Dispose();
         }
     }
 }
