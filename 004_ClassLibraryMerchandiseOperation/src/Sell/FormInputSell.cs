@@ -139,8 +139,10 @@ namespace ClassLibraryMerchandiseOperation.Sell
         private void pictureBoxHelp_Click(object sender, EventArgs e)
         {
             // The form title, trimmed, chooses the help topic to show.
-            ClassLibraryHelp.Help.FormHelp aDsiplay = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim());
-            aDsiplay.ShowDialog();
+            using (ClassLibraryHelp.Help.FormHelp aDsiplay = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim()))
+            {
+                aDsiplay.ShowDialog();
+            }
         }
 
         private void textBoxSellID_Leave(object sender, EventArgs e)
