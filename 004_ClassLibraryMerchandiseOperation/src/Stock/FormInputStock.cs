@@ -1335,6 +1335,8 @@ namespace ClassLibraryMerchandiseOperation.Stock
                     // Cleared so that closing the window later does not treat the order just saved
                     // as a draft to delete.
                     SavedStockID = "";
+                    OperatingStockID = "";
+                    OperatingStockRow = -1;
                     DataModified = false;
                     // Left false so the first line added to the next order saves its header first.
                     StockBaseInfoSaved = false;
@@ -1859,8 +1861,11 @@ namespace ClassLibraryMerchandiseOperation.Stock
                     UpdateREFCost(sStockID);
                     UpdateLocalREFPrice();
                 }
-                ParentWindow1.AddDS(sStockID);
-                ParentWindow1.SelectRow(sStockID);
+                if (ParentWindow1 != null)
+                {
+                    ParentWindow1.AddDS(sStockID);
+                    ParentWindow1.SelectRow(sStockID);
+                }
                 OperatingStockID = sStockID;
                 // The row number is looked up after ParentWindow1.AddDS, so it points at the newly
                 // added row in StockListDS. The line methods index StockDetail by this row.
@@ -1890,6 +1895,10 @@ namespace ClassLibraryMerchandiseOperation.Stock
                 if (protectedPaiedMoney == (decimal)0.0)
                 {
                     dPaied = GetTotalMoney();
+                }
+                else
+                {
+                    dPaied = protectedPaiedMoney;
                 }
             }
             return dPaied;
@@ -3283,8 +3292,12 @@ namespace ClassLibraryMerchandiseOperation.Stock
                         sCategory = "退货";
                     }
                     string sSettledState;
-                    //不能设为空，空值会引发入库错误
-                    sSettledState = "付款状态";
+                    //按原总金额与原付款金额确定结算状态
+                    sSettledState = "";
+                    if (BackupMoney == BackupPaiedMoney)
+                    {
+                        sSettledState = "已结算";
+                    }
                     string sVendor;
                     sVendor = BackupVendor;
                     System.DateTime dStockDate;
@@ -3382,7 +3395,7 @@ namespace ClassLibraryMerchandiseOperation.Stock
             {
                 this.checkBoxReturn.ForeColor = Color.Red;
                 SetReturnTips(true);
-                this.Text = "新增退货单";
+                this.Text = RunningMode == "修改" ? RunningMode + labelTitle.Text : "新增退货单";
             }
             else
             {
@@ -3412,8 +3425,11 @@ namespace ClassLibraryMerchandiseOperation.Stock
                 buttonNewDetail.Text = "新增退货商品&N";
                 buttonModifyDetail.Text = "修改退货商品&M";
                 buttonDeleteDetail.Text = "删除退货商品&D";
-                dataGridView.Columns[3].HeaderText = "退货单价";
-                dataGridView.Columns[4].HeaderText = "退货数量";
+                if (dataGridView.Columns.Contains("进货单价"))
+                {
+                    dataGridView.Columns["进货单价"].HeaderText = "退货单价";
+                }
+                dataGridView.Columns["进货数量"].HeaderText = "退货数量";
                 checkBoxKeepInfo.Text = "新增退货单时保留当前基本信息，以方便新增类似退货单&K";
                 buttonSaveNew.Text = "保存并新增退货单&S";
                 新增进货商品ToolStripMenuItem.Text = "新增退货商品";
@@ -3759,6 +3775,7 @@ namespace ClassLibraryMerchandiseOperation.Stock
                     generateFrmJHDReport();
                     printJHD = new ClassLibraryCommon.PrintReport();
                     printJHD.printReport(frmJHDReportPreview.reportViewer.LocalReport, ClassLibraryData.ClassStaticData.SystemParameter.BillMode);
+                    frmJHDReportPreview.Dispose();
                 }
                 else
                 {
