@@ -393,8 +393,9 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm {
         /// <param name="sender">事件源</param>
         /// <param name="e">按钮单击事件</param>
         private void btHelp_Click(object sender, EventArgs e) {
-            ClassLibraryHelp.Help.FormHelp help = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim());
-            help.ShowDialog();
+            using (ClassLibraryHelp.Help.FormHelp help = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim())) {
+                help.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -739,8 +740,9 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm {
             if (e.KeyCode == Keys.F1) {
                 e.Handled = true;
                 //打开帮助
-                ClassLibraryHelp.Help.FormHelp help = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim());
-                help.ShowDialog();
+                using (ClassLibraryHelp.Help.FormHelp help = new ClassLibraryHelp.Help.FormHelp(this.Text.Trim())) {
+                    help.ShowDialog();
+                }
             }
         }
 
