@@ -506,7 +506,7 @@ namespace ClassLibraryData
                             {
                                 cmd.Parameters.AddWithValue("@p0", row["商品内码"].ToString());
                                 cmd.Parameters.AddWithValue("@p1", table.Columns[k].ColumnName);
-                                cmd.Parameters.AddWithValue("@p2", Convert.ToDecimal(row[k]));
+                                cmd.Parameters.AddWithValue("@p2", row.IsNull(k) ? 0M : Convert.ToDecimal(row[k]));
                                 cmd.ExecuteNonQuery();
                             }
                         }
