@@ -124,6 +124,13 @@ namespace Tests
                 string error = "";
                 Assert.True(ClassStaticData.MerchandiseInfo.CheckIsHaveMerchandiseAlert(ref flag, ref error));
                 Assert.True(flag);
+
+                // a cleared minimum is saved as none
+                Link(alert, "linkLabel修改库存预警设置");
+                settings["总仓", 0].Value = DBNull.Value;
+                settings.BindingContext[settings.DataSource, settings.DataMember].EndCurrentEdit();
+                Link(alert, "linkLabel保存");
+                Assert.Equal(0m, Num(c, "select 预警数量 from 商品仓库预警 where 商品内码 = 1 and 仓库 = '总仓'"));
                 Start.Quit(main);
             });
         }
@@ -224,6 +231,20 @@ namespace Tests
                 Assert.StartsWith("TJ", bill["调价单编号"].ToString());
                 Assert.EndsWith("牛奶", bill["商品名称"].ToString());
                 Assert.Equal(5m, Num(c, "select 原价格 from 商品调价单"));
+
+                // a new price with three decimals stays so when the bill is edited again
+                foreach (string box in new[] { "textBoxNewPrice", "textBoxMemo" })
+                {
+                    UI.When<Form商品调价详情>(f =>
+                    {
+                        Application.DoEvents();
+                        UI.Type(f, box, box == "textBoxMemo" ? "改备注" : "6.125");
+                        UI.Click(f, "button保存");
+                    });
+                    UI.Click(list, "buttonModify");
+                    UI.WaitAnswered();
+                }
+                Assert.Equal(6.125m, Num(c, "select 新价格 from 商品调价单"));
                 Start.Quit(main);
             });
         }

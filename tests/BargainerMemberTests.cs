@@ -408,6 +408,19 @@ namespace Tests
                 string error = "";
                 Assert.True(ClassStaticData.Bargainer.GetBargainerBalance("12345678", "应收", ref balance, ref error));
                 Assert.Equal(25m, balance);
+
+                // the typed member's own amount is the saved one, so changing it to 0 is saved
+                InitBook(main, "buttonBuyer", init =>
+                {
+                    ComboBox combo = UI.Get<ComboBox>(init, "comboBoxBargainer");
+                    combo.Text = "12345678";
+                    init.GetType().GetMethod("comboBoxBargainer_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(init, new object[] { combo, EventArgs.Empty });
+                    Assert.Equal("25.00", UI.Get<TextBox>(init, "textBoxMoney").Text);
+                    UI.Type(init, "textBoxMoney", "0");
+                    UI.Click(init, "buttonSaveClose");
+                });
+                Assert.True(ClassStaticData.Bargainer.GetBargainerBalance("12345678", "应收", ref balance, ref error));
+                Assert.Equal(0m, balance);
                 Start.Quit(main);
             });
         }
@@ -442,6 +455,21 @@ namespace Tests
                         Wait();
                         Assert.Equal(decimal.Parse(price), Convert.ToDecimal(grid["会员价", 1].Value));
                     }
+                    // a discount below the lowest price: 是 (change it) keeps the price as it was
+                    When<FormInputMerchandiseMemberPrice2>(f =>
+                    {
+                        Activate(f);
+                        string before = UI.Get<TextBox>(f, "textBoxPrice").Text;
+                        UI.Type(f, "textBoxDiscount", "40");
+                        UI.Answer(DialogResult.Yes);
+                        f.GetType().GetMethod("textBoxDiscount_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null });
+                        Assert.Contains("低于最低售价，您是否需要修改？", UI.Messages.Last());
+                        Assert.Equal(before, UI.Get<TextBox>(f, "textBoxPrice").Text);
+                        UI.Answer(DialogResult.No);
+                        UI.Click(f, "buttonCancelQuit");
+                    });
+                    UI.Click(list, "buttonSetPrice");
+                    Wait();
                     When<FormMemberPriceMerchandise>(f =>
                     {
                         DataGridView prices = UI.Get<DataGridView>(f, "dataGridViewList");

@@ -335,6 +335,7 @@ namespace Tests
                 Assert.Equal(2m, Sum("select count(*) from 进货单明细"));
                 Assert.Equal(10m, Storage("1"));
                 Assert.Equal(66m, Sum("select 总金额 from 进货单 where 进货单编号='JH001'"));
+                Assert.Equal("", ClassDataBase.Scalar(conn, "select 结算状态 from 进货单 where 进货单编号='JH001'"));
                 Assert.Equal(26m, VendorBalance());
                 Assert.Equal(-40m, Sum("select total(金额) from 资金明细账"));
                 Start.Quit(main);
@@ -417,6 +418,26 @@ namespace Tests
                 Click(list, "buttonNewStock");
                 Assert.Equal(1m, Sum("select count(*) from 进货单"));
                 Assert.Equal(10m, Storage("1"));
+
+                // after 保存并新增 the next bill is a new one again
+                Bill(f =>
+                {
+                    Line("A001", "1", "5");
+                    UI.Click(f, "buttonNewDetail");
+                    Select(f, "comboBoxAccount", "现金");
+                    UI.Click(f, "buttonSaveNew");
+                    TextBox id = UI.Get<TextBox>(f, "textBoxStockID");
+                    id.Focus();
+                    id.Text = "JH001";
+                    UI.Answer(DialogResult.OK);
+                    UI.Click(f, "buttonSaveClose");
+                    Assert.Contains("进货单编号 “JH001” 已经存在", UI.Messages.Last());
+                    UI.Answer(DialogResult.Yes);
+                    UI.Click(f, "buttonCancel");
+                });
+                Click(list, "buttonNewStock");
+                Assert.Equal(2m, Sum("select count(*) from 进货单"));
+                Assert.Equal(66m, Sum("select 总金额 from 进货单 where 进货单编号='JH001'"));
                 Start.Quit(main);
             });
         }
