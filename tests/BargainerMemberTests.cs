@@ -432,8 +432,6 @@ namespace Tests
             {
                 string id = Start.NewMerchantID();
                 var main = Start.Login(id, paid: true);
-                // 商品信息 belongs to issue 3; a product row with the columns this job reads.
-                ClassDataBase.Execute(Start.ConnectionString(id), "create table if not exists 商品信息 (商品内码 INTEGER PRIMARY KEY AUTOINCREMENT, 商品名称 TEXT, 商品编号 TEXT, 零售价 REAL, 最低售价 REAL, 是否有效 TEXT)");
                 ClassDataBase.Execute(Start.ConnectionString(id), "insert into 商品信息 (商品名称, 商品编号, 零售价, 最低售价, 是否有效) values ('可乐', '001', 100, 50, '是')");
                 ClassDataBase.Execute(Start.ConnectionString(id), "insert into 客户等级 (等级名称, 序号) values ('金卡', 1), ('银卡', 2)");
                 SetMemberFunction(main, true);

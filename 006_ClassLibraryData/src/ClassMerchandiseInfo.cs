@@ -363,7 +363,7 @@ namespace ClassLibraryData
         }
 
         /// <summary>
-        /// MerchandiseListDS 中的商品行，没有时为 null。（issue 8）
+        /// MerchandiseListDS 中的商品行，没有时为 null。
         /// </summary>
         private DataRow FindMerchandise(string MerchandiseID)
         {

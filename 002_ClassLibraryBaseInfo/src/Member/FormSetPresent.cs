@@ -1,7 +1,7 @@
 namespace ClassLibraryBaseInfo.Member
 {
     /// <summary>
-    /// 设置赠品。由主窗体打开，也由商品选择窗体（赠品模式）以对话框打开。内容由 issue 5 完成。
+    /// 设置赠品。由主窗体打开，也由商品选择窗体（赠品模式）以对话框打开。
     /// </summary>
     public class FormSetPresent : WinFormsUI.Docking.DockContent
     {

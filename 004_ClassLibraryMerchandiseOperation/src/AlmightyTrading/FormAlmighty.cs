@@ -1,7 +1,7 @@
 namespace ClassLibraryMerchandiseOperation.AlmightyTrading
 {
     /// <summary>
-    /// 全能进销存，由此打开 FormInputStock（进货单由 issue 6 完成）。其余内容不在首次提交中。
+    /// 全能进销存，由此打开 FormInputStock。其余内容不在首次提交中。
     /// </summary>
     public class FormAlmighty : WinFormsUI.Docking.DockContent
     {
