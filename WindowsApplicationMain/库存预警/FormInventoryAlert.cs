@@ -753,107 +753,107 @@ namespace WindowsApplicationMain.库存预警
         {
             DataGridView tempDG = new DataGridView();
 
-            DataGridViewTextBoxColumn dgvtcmS1z4 = new DataGridViewTextBoxColumn();
-            DataGridViewCheckBoxColumn dgvtcmS1z5 = new DataGridViewCheckBoxColumn();
-            DataGridViewTextBoxColumn dgvtcmS1z6 = new DataGridViewTextBoxColumn();
-            DataGridViewTextBoxColumn dgvtcmS1z7 = new DataGridViewTextBoxColumn();
-            DataGridViewTextBoxColumn dgvtcmS1z8 = new DataGridViewTextBoxColumn();
-            DataGridViewTextBoxColumn dgvtcmS1z9 = new DataGridViewTextBoxColumn();
-            DataGridViewTextBoxColumn dgvtcmS2 = new DataGridViewTextBoxColumn();
-            DataGridViewCellStyle dgvcsS1 = new DataGridViewCellStyle();
-            DataGridViewCellStyle dgvcsS2 = new DataGridViewCellStyle();
-            DataGridViewCellStyle dgvcsS3 = new DataGridViewCellStyle();
-            DataGridViewCellStyle dgvcsS4 = new DataGridViewCellStyle();
-            DataGridViewCellStyle dgvcsS5 = new DataGridViewCellStyle();
-            DataGridViewCellStyle dgvcsS6 = new DataGridViewCellStyle();
+            DataGridViewTextBoxColumn columnMerchandiseID = new DataGridViewTextBoxColumn();
+            DataGridViewCheckBoxColumn columnSelect = new DataGridViewCheckBoxColumn();
+            DataGridViewTextBoxColumn columnVendor = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn columnMerchandiseName = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn columnLowLimit = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn columnStorageAmount = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn columnOrderAmount = new DataGridViewTextBoxColumn();
+            DataGridViewCellStyle alternatingRowStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle textStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle orderAmountStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle lowLimitStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle storageAmountStyle = new DataGridViewCellStyle();
 
-            dgvtcmS1z4.DataPropertyName = "商品内码";
-            dgvtcmS1z4.HeaderText = "商品内码";
-            dgvtcmS1z4.Name = "商品内码";
-            dgvtcmS1z4.ReadOnly = true;
-            dgvtcmS1z4.Visible = false;
-            dgvtcmS1z4.Frozen = true;
+            columnMerchandiseID.DataPropertyName = "商品内码";
+            columnMerchandiseID.HeaderText = "商品内码";
+            columnMerchandiseID.Name = "商品内码";
+            columnMerchandiseID.ReadOnly = true;
+            columnMerchandiseID.Visible = false;
+            columnMerchandiseID.Frozen = true;
 
             // Unlike the designer's template grid, 选择 and 待补数量 are editable here so users can tick
             // rows and type quantities.
-            dgvtcmS1z5.DataPropertyName = "选择";
-            dgvtcmS1z5.HeaderText = "全选";
-            dgvtcmS1z5.Name = "选择";
-            dgvtcmS1z5.ReadOnly = false;
-            dgvtcmS1z5.Width = 50;
-            dgvtcmS1z5.Frozen = true;
+            columnSelect.DataPropertyName = "选择";
+            columnSelect.HeaderText = "全选";
+            columnSelect.Name = "选择";
+            columnSelect.ReadOnly = false;
+            columnSelect.Width = 50;
+            columnSelect.Frozen = true;
 
-            dgvtcmS1z6.DataPropertyName = "供货商";
-            dgvcsS3.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            dgvtcmS1z6.DefaultCellStyle = dgvcsS3;
-            dgvtcmS1z6.Frozen = true;
-            dgvtcmS1z6.HeaderText = "供货商";
-            dgvtcmS1z6.Name = "供货商";
-            dgvtcmS1z6.ReadOnly = true;
+            columnVendor.DataPropertyName = "供货商";
+            textStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            columnVendor.DefaultCellStyle = textStyle;
+            columnVendor.Frozen = true;
+            columnVendor.HeaderText = "供货商";
+            columnVendor.Name = "供货商";
+            columnVendor.ReadOnly = true;
 
-            dgvtcmS1z7.DataPropertyName = "商品名称";
-            dgvcsS3 = new DataGridViewCellStyle();
-            dgvcsS3.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            dgvcsS3.FormatProvider = new System.Globalization.CultureInfo("zh-CN");
-            dgvtcmS1z7.DefaultCellStyle = dgvcsS3;
-            dgvtcmS1z7.FillWeight = 50F;
-            dgvtcmS1z7.HeaderText = "商品名称";
-            dgvtcmS1z7.Name = "dataGridViewTextBoxColumn2";
-            dgvtcmS1z7.ReadOnly = true;
-            dgvtcmS1z7.Width = 200;
-            dgvtcmS1z7.Frozen = true;
+            columnMerchandiseName.DataPropertyName = "商品名称";
+            textStyle = new DataGridViewCellStyle();
+            textStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            textStyle.FormatProvider = new System.Globalization.CultureInfo("zh-CN");
+            columnMerchandiseName.DefaultCellStyle = textStyle;
+            columnMerchandiseName.FillWeight = 50F;
+            columnMerchandiseName.HeaderText = "商品名称";
+            columnMerchandiseName.Name = "dataGridViewTextBoxColumn2";
+            columnMerchandiseName.ReadOnly = true;
+            columnMerchandiseName.Width = 200;
+            columnMerchandiseName.Frozen = true;
 
-            dgvtcmS1z8.DataPropertyName = "库存下限";
-            dgvcsS5.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dgvcsS5.Format = "0.##";
-            dgvtcmS1z8.DefaultCellStyle = dgvcsS5;
-            dgvtcmS1z8.HeaderText = "库存下限";
-            dgvtcmS1z8.Name = "dataGridViewTextBoxColumn4";
-            dgvtcmS1z8.ReadOnly = true;
+            columnLowLimit.DataPropertyName = "库存下限";
+            lowLimitStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            lowLimitStyle.Format = "0.##";
+            columnLowLimit.DefaultCellStyle = lowLimitStyle;
+            columnLowLimit.HeaderText = "库存下限";
+            columnLowLimit.Name = "dataGridViewTextBoxColumn4";
+            columnLowLimit.ReadOnly = true;
 
-            dgvtcmS1z9.DataPropertyName = "库存数量";
-            dgvcsS6.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dgvcsS6.Format = "0.##";
-            dgvtcmS1z9.DefaultCellStyle = dgvcsS6;
-            dgvtcmS1z9.HeaderText = "库存数量";
-            dgvtcmS1z9.Name = "dataGridViewTextBoxColumn5";
-            dgvtcmS1z9.ReadOnly = true;
+            columnStorageAmount.DataPropertyName = "库存数量";
+            storageAmountStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            storageAmountStyle.Format = "0.##";
+            columnStorageAmount.DefaultCellStyle = storageAmountStyle;
+            columnStorageAmount.HeaderText = "库存数量";
+            columnStorageAmount.Name = "dataGridViewTextBoxColumn5";
+            columnStorageAmount.ReadOnly = true;
 
-            dgvtcmS2.DataPropertyName = "待补数量";
-            dgvcsS4.Alignment = DataGridViewContentAlignment.MiddleRight;
-            dgvcsS4.Format = "0.##";
-            dgvtcmS2.DefaultCellStyle = dgvcsS4;
-            dgvtcmS2.HeaderText = "待补数量";
-            dgvtcmS2.Name = "dataGridViewTextBoxColumn6";
-            dgvtcmS2.ReadOnly = false;
+            columnOrderAmount.DataPropertyName = "待补数量";
+            orderAmountStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            orderAmountStyle.Format = "0.##";
+            columnOrderAmount.DefaultCellStyle = orderAmountStyle;
+            columnOrderAmount.HeaderText = "待补数量";
+            columnOrderAmount.Name = "dataGridViewTextBoxColumn6";
+            columnOrderAmount.ReadOnly = false;
 
 
             ((ISupportInitialize)(tempDG)).BeginInit();
 
             tempDG.AllowUserToAddRows = false;
             tempDG.AllowUserToDeleteRows = false;
-            dgvcsS1.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
-            dgvcsS1.FormatProvider = new System.Globalization.CultureInfo("zh-CN");
-            tempDG.AlternatingRowsDefaultCellStyle = dgvcsS1;
+            alternatingRowStyle.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
+            alternatingRowStyle.FormatProvider = new System.Globalization.CultureInfo("zh-CN");
+            tempDG.AlternatingRowsDefaultCellStyle = alternatingRowStyle;
             tempDG.BackgroundColor = System.Drawing.SystemColors.ControlLightLight;
-            dgvcsS2.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            dgvcsS2.BackColor = System.Drawing.SystemColors.Control;
-            dgvcsS2.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            dgvcsS2.ForeColor = System.Drawing.SystemColors.WindowText;
-            dgvcsS2.FormatProvider = new System.Globalization.CultureInfo("zh-CN");
-            dgvcsS2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
-            dgvcsS2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
-            dgvcsS2.WrapMode = DataGridViewTriState.True;
-            tempDG.ColumnHeadersDefaultCellStyle = dgvcsS2;
+            headerStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            headerStyle.BackColor = System.Drawing.SystemColors.Control;
+            headerStyle.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            headerStyle.ForeColor = System.Drawing.SystemColors.WindowText;
+            headerStyle.FormatProvider = new System.Globalization.CultureInfo("zh-CN");
+            headerStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            headerStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            headerStyle.WrapMode = DataGridViewTriState.True;
+            tempDG.ColumnHeadersDefaultCellStyle = headerStyle;
             tempDG.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             tempDG.Columns.AddRange(new DataGridViewColumn[] {
-                                                dgvtcmS1z4,
-                                                dgvtcmS1z5 ,
-                                                dgvtcmS1z6 ,
-                                                dgvtcmS1z7 ,
-                                                dgvtcmS1z8 ,
-                                                dgvtcmS1z9 ,
-                                                dgvtcmS2});
+                                                columnMerchandiseID,
+                                                columnSelect ,
+                                                columnVendor ,
+                                                columnMerchandiseName ,
+                                                columnLowLimit ,
+                                                columnStorageAmount ,
+                                                columnOrderAmount});
             tempDG.Dock = System.Windows.Forms.DockStyle.Fill;
             tempDG.Location = new System.Drawing.Point(3, 3);
             tempDG.Name = "tempDG";
