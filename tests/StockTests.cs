@@ -403,7 +403,8 @@ namespace Tests
                 });
                 Click(list, "buttonNewStock");
 
-                Bill(f =>
+                // saved under the number of JH001, the bill is refused and then given up
+                Action<FormInputStock> saveAsJH001 = f =>
                 {
                     TextBox id = UI.Get<TextBox>(f, "textBoxStockID");
                     id.Focus();
@@ -414,7 +415,8 @@ namespace Tests
                     Assert.Contains("进货单编号 “JH001” 已经存在", UI.Messages.Last());
                     UI.Answer(DialogResult.Yes);
                     UI.Click(f, "buttonCancel");
-                });
+                };
+                Bill(saveAsJH001);
                 Click(list, "buttonNewStock");
                 Assert.Equal(1m, Sum("select count(*) from 进货单"));
                 Assert.Equal(10m, Storage("1"));
@@ -426,14 +428,7 @@ namespace Tests
                     UI.Click(f, "buttonNewDetail");
                     Select(f, "comboBoxAccount", "现金");
                     UI.Click(f, "buttonSaveNew");
-                    TextBox id = UI.Get<TextBox>(f, "textBoxStockID");
-                    id.Focus();
-                    id.Text = "JH001";
-                    UI.Answer(DialogResult.OK);
-                    UI.Click(f, "buttonSaveClose");
-                    Assert.Contains("进货单编号 “JH001” 已经存在", UI.Messages.Last());
-                    UI.Answer(DialogResult.Yes);
-                    UI.Click(f, "buttonCancel");
+                    saveAsJH001(f);
                 });
                 Click(list, "buttonNewStock");
                 Assert.Equal(2m, Sum("select count(*) from 进货单"));
