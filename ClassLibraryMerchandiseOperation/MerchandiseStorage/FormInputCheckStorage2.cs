@@ -1785,12 +1785,9 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
             }
             if (Successful)
             {
-                // A new DataSet is built from the detail copy, and displayDS then returns to the
-                // DataSet the grid is bound to. The loop below patches the visible row cell by
-                // cell so the grid agrees with the new detail copy.
+                // displayDS stays the DataSet the grid is bound to. The loop below patches the
+                // visible row cell by cell so the grid agrees with the new detail copy.
                 checkStorageDetailDS = currentCheckStorageDetail.CheckStorageDetailListDS.Copy();
-                displayDS = GetDisplayDS(ClassStaticData.MerchandiseInfo.MerchandiseListDSByFilter, this.checkStorageDetailDS);
-                displayDS = dataGridViewMerchandiseList.DataSource as DataSet ?? displayDS;
 
                 for (int Row = 0; Row < dataGridViewMerchandiseList.RowCount; Row++)
                 {
@@ -1916,8 +1913,6 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
             if (currentCheckStorageDetail.Delete(merchandiseID, ref errorMessage))
             {
                 this.checkStorageDetailDS = currentCheckStorageDetail.CheckStorageDetailListDS.Copy();
-                displayDS = GetDisplayDS(ClassStaticData.MerchandiseInfo.MerchandiseListDSByFilter, checkStorageDetailDS);
-                displayDS = dataGridViewMerchandiseList.DataSource as DataSet ?? displayDS;
                 for (int Row = 0; Row < dataGridViewMerchandiseList.RowCount; Row++)
                 {
                     string MerchandiseID = dataGridViewMerchandiseList["商品内码", Row].Value.ToString();
@@ -1978,8 +1973,6 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                 if (Successful)
                 {
                     this.checkStorageDetailDS = currentCheckStorageDetail.CheckStorageDetailListDS.Copy();
-                    displayDS = GetDisplayDS(ClassStaticData.MerchandiseInfo.MerchandiseListDSByFilter, checkStorageDetailDS);
-                    displayDS = dataGridViewMerchandiseList.DataSource as DataSet ?? displayDS;
                 }
             }
             return Successful;
@@ -2391,8 +2384,6 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
                         }
                     }
 
-                    displayDS = GetDisplayDS(ClassStaticData.MerchandiseInfo.MerchandiseListDSByFilter, this.checkStorageDetailDS);
-                    displayDS = dataGridViewMerchandiseList.DataSource as DataSet ?? displayDS;
                     DeleteSelectedRows(deletedIDs);
                     // Removing rows can clear the selection. The last row is then selected so
                     // keyboard actions still have a target.
