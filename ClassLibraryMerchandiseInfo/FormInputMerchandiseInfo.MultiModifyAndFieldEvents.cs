@@ -632,10 +632,6 @@ namespace ClassLibraryMerchandiseInfo
 						OldNotSale = "正在销售";
 					}
 				}
-				else
-				{
-					OldNotSale = strNotSale;
-				}
                 if (checkBoxEnableDeadlineAlert.CheckState != CheckState.Indeterminate)
                 {
                     if (checkBoxEnableDeadlineAlert.Checked)
@@ -646,10 +642,6 @@ namespace ClassLibraryMerchandiseInfo
                     {
                         OldDeadlineAlert = "否";
                     }
-                }
-                else
-                {
-                    OldDeadlineAlert = strIntegerDeadlineAlert;
                 }
 
 				//助记码不需要用户输入，每次保存均重新生成

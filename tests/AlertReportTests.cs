@@ -232,12 +232,15 @@ namespace Tests
                 Assert.EndsWith("牛奶", bill["商品名称"].ToString());
                 Assert.Equal(5m, Num(c, "select 原价格 from 商品调价单"));
 
-                // a new price with three decimals stays so when the bill is edited again
+                // a new price with three decimals and a changed date stay so when the bill is edited again
+                DateTime date = new DateTime(2026, 1, 5, 10, 0, 0);
                 foreach (string box in new[] { "textBoxNewPrice", "textBoxMemo" })
                 {
                     UI.When<Form商品调价详情>(f =>
                     {
                         Application.DoEvents();
+                        if (box == "textBoxNewPrice")
+                            UI.Get<DateTimePicker>(f, "dateTimePickerModifyDate").Value = date;
                         UI.Type(f, box, box == "textBoxMemo" ? "改备注" : "6.125");
                         UI.Click(f, "button保存");
                     });
@@ -245,6 +248,7 @@ namespace Tests
                     UI.WaitAnswered();
                 }
                 Assert.Equal(6.125m, Num(c, "select 新价格 from 商品调价单"));
+                Assert.Equal(date, Convert.ToDateTime(ClassDataBase.Scalar(c, "select 调价日期 from 商品调价单")));
                 Start.Quit(main);
             });
         }

@@ -178,6 +178,7 @@ namespace Tests
                 AddProduct("可乐", "A1", "瓶", "");
                 AddProduct("薯片", "A2", "袋", "");
                 AddProduct("果汁", "A3", "瓶", "");
+                Sql("update 商品信息 set 销售状态 = '暂不销售', 是否预警过期 = '是' where 商品编号 = 'A1'");
                 Select(list, "可乐", "薯片");
                 Entry(f =>
                 {
@@ -188,8 +189,9 @@ namespace Tests
                 });
                 UI.Click(list, "buttonModify");
                 Done();
-                DataTable rows = Rows("select 商品编号, 零售价, 计量单位, 商品类别 from 商品信息 order by 商品编号");
-                Assert.Equal(new object[] { "A1", 9.9, "瓶", "01", "A2", 9.9, "袋", "01", "A3", 2.0, "瓶", "01" },
+                // sale state and expiry alert differ, so their boxes stay indeterminate and each keeps its own
+                DataTable rows = Rows("select 商品编号, 零售价, 计量单位, 商品类别, 销售状态, 是否预警过期 from 商品信息 order by 商品编号");
+                Assert.Equal(new object[] { "A1", 9.9, "瓶", "01", "暂不销售", "是", "A2", 9.9, "袋", "01", "正在销售", "否", "A3", 2.0, "瓶", "01", "正在销售", "否" },
                     rows.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
                 Start.Quit(main);
             });

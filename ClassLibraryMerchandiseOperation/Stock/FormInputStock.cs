@@ -3173,7 +3173,7 @@ namespace ClassLibraryMerchandiseOperation.Stock
                                     // If the delete fails, the message is shown and the window
                                     // still closes, because e.Cancel is not set. The message asks
                                     // the user to delete the draft by hand.
-                                    if (!ParentWindow1.DeleteStock(SavedStockID, ref ErrorMessage))
+                                    if (!(ParentWindow1 != null ? ParentWindow1.DeleteStock(SavedStockID, ref ErrorMessage) : ClassLibraryData.ClassStaticData.Stock.Delete(SavedStockID, ref ErrorMessage)))
                                     {
                                         ErrorMessage = ErrorMessage + "\n\n自动清除作废进货单失败，建议您使用删除进货单功能将该作废进货单手动删除。";
                                         ClassLibraryData.ClassStaticData.ShowMessage(this, ErrorMessage, "自动清理作废进货单失败", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -92,6 +92,8 @@ namespace WindowsApplicationMain.库存预警
 
                 this.textBoxModifyID.Text = currentRow["调价单编号"].ToString();
 
+                this.dateTimePickerModifyDate.Value = Convert.ToDateTime(currentRow["调价日期"]);
+
                 // Assigning the name fires textBoxShortName_TextChanged while IsUserOperate is
                 // true. That handler clears operatingMerchandiseID and sets the state to "尚未检查",
                 // so the ID and the state are restored further down and must stay after this line.
@@ -729,6 +731,7 @@ namespace WindowsApplicationMain.库存预警
                 blResult = true;
 
                 // The row is updated only after the server update succeeds.
+                this.currentRow["调价日期"] = dtModifyDate;
                 this.currentRow["商品内码"] = strOldMerchandiseID;
                 this.currentRow["商品名称"] = this.textBoxShortName.Text.Trim();
                 this.currentRow["原价格"] = decimalOldPrice ;
