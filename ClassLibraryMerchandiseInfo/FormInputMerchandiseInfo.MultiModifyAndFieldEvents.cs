@@ -508,16 +508,6 @@ namespace ClassLibraryMerchandiseInfo
 			{
 				strPictureURL = strPictureURL.Remove(0, ClassStaticData.SystemParameter.MerchandisePicturePathRoot.Length);
 			}
-			string strNotSale = "正在销售";
-			if(checkBoxNotSale.Checked)
-			{
-				strNotSale = "暂不销售";
-			}
-            string strIntegerDeadlineAlert = "否";
-            if (checkBoxEnableDeadlineAlert.Checked)
-            {
-                strIntegerDeadlineAlert = "是";
-            }
 			string strOldCategoryCode = "", OldBarCode = "", OldStorageCode = "", OldLocation = "";
 			string OldSize = "", OldColor = "", OldSpecification = "", OldModel = "", OldVendor = "", OldBand = "", OldAlertState = "", OldAlertAmount = "", OldREFCost = "", OldRetailPrice = "", OldMinPrice = "", OldIntegralState = "";
 			string OldIntegralPrice = "", OldIntegralRate = "-1", OldUnit = "", OldManageSN = "", OldAidCode = "", OldPictureURL = "", OldMemo = "", OldNotSale = "", OldWeight = "", OldServiceMerchandise = "";
