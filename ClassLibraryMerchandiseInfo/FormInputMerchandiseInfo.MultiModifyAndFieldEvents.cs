@@ -504,7 +504,7 @@ namespace ClassLibraryMerchandiseInfo
 			string strPictureURL = textBoxPictureURL.Text.Trim();
 			// Removes the length of the picture root from the start of the path, so the stored
 			// path is without the root.
-			if(strPictureURL.IndexOf(ClassStaticData.SystemParameter.MerchandisePicturePathRoot) >= 0)
+			if(strPictureURL.StartsWith(ClassStaticData.SystemParameter.MerchandisePicturePathRoot))
 			{
 				strPictureURL = strPictureURL.Remove(0, ClassStaticData.SystemParameter.MerchandisePicturePathRoot.Length);
 			}
